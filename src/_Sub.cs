@@ -9,7 +9,7 @@ public class mySub
     {
         if (path.Length > 0)
         {
-            return AppDomain.CurrentDomain.SetupInformation.ApplicationBase + path[0];
+            return AppDomain.CurrentDomain.SetupInformation.ApplicationBase + path[0].Replace('\\', Path.DirectorySeparatorChar);
         }
         else
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ShopSys.SELSALIO;
+using ShopSys._LG;
 
 namespace ShopSys
 {

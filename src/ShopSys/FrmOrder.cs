@@ -37,7 +37,7 @@ namespace ShopSys
         /// <summary>
         /// 是否可以计算成本值
         /// </summary>
-        double SumPurchasePriceX = myCheck.isMoney(myConfigXml.Get("SumPurchasePriceX", "0"));     //是否可以计算成本值
+        double SumPurchasePriceX = myCheck.isMoney(myConfigXml.Get("SumPurchasePriceX", "0"), 0);     //是否可以计算成本值
         double SumPurchasePrice = 0;                                    //总计成本
         #endregion
 
@@ -339,7 +339,7 @@ namespace ShopSys
             //检查储值
             if (AccMoneyConsumption)
             {
-                int MemberId = myCheck.isInt(VipNob.Text);
+                int MemberId = myCheck.isInt(VipNob.Text, 0);
                 if (MemberId != 0)
                 {
                     DataRow trMV = ShopSys._LG.Member.Info(MemberId);
@@ -367,8 +367,8 @@ namespace ShopSys
             FrmBalance frm2= new FrmBalance(su);
             frm2.ShowDialog();
             if (frm2.DialogResult!=DialogResult.Yes) { return; }
-            FrmBalanceOK = myCheck.isMoney(frm2.SumMoney.Text);
-            BalanceRebateVal = myCheck.isMoney(frm2.RebateVal.Text);
+            FrmBalanceOK = myCheck.isMoney(frm2.SumMoney.Text, 0);
+            BalanceRebateVal = myCheck.isMoney(frm2.RebateVal.Text, 0);
             SaveOrder(1);
             if (IsPrint.Checked)                //判断是否打印
             {
@@ -520,7 +520,7 @@ namespace ShopSys
                     { o = ",BalanceState=1,HandlerFeeTime='" + System.DateTime.Today + "'"; }
                     string strSql = @"UPDATE OrderInfo
                     SET SellDate  = '" + System.DateTime.Now + @"'
-                    ,MemberNob ='" + myCheck.isInt(VipNob.Text) + @"'
+                    ,MemberNob ='" + myCheck.isInt(VipNob.Text, 0) + @"'
                     ,MemberName ='" + i_Member.Text.Replace("'", "''") + @"'
                     ,CostVal =" + SumPurchasePrice + @"
                     ,SumVal =" + SumMonyeValue + @"
@@ -550,7 +550,7 @@ namespace ShopSys
 
                     sql = @"INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumMoney,OperMan,StateID,Remark,BalanceState,HandlerFeeTime
                     ,CostVal,SumVal,RebateVal)
-                    VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
+                    VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text, 0) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
                     + FrmBalanceOK + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',0,"+s+@"
                     ,"+SumPurchasePrice+@"
                     ,"+SumMonyeValue+@"
@@ -560,7 +560,7 @@ namespace ShopSys
                 {
                     sql = @"INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumMoney,OperMan,StateID,Remark,BalanceState,HandlerFeeTime
                     ,CostVal,SumVal,RebateVal)
-                    VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
+                    VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text, 0) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
                     + SumMonyeValue + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',1,'" + System.DateTime.Today + @"'
                     ,"+SumPurchasePrice+@"
                     ,"+SumMonyeValue+@"
@@ -609,12 +609,12 @@ namespace ShopSys
             if (StateID == 1)
             {
                 //添加会员积分记录
-                int MemberVal = myCheck.isInt(VipNob.Text);
+                int MemberVal = myCheck.isInt(VipNob.Text, 0);
                 int sl = mySQL.Exec("UPDATE MemberInfo SET Integral=Integral+(" + SumMonyeValue + @") 
                     WHERE ID=" + MemberVal);
                 if (sl > 0)  //存储积分记录日志
                 {
-                    _LG.Integral.OperLog(myCheck.isInt(VipNob.Text), "消费", SumMonyeValue);
+                    _LG.Integral.OperLog(myCheck.isInt(VipNob.Text, 0), "消费", SumMonyeValue);
                     if (AccMoneyConsumption)
                     {
                         ShopSys._LG.AccMoney.Log(2, MemberVal, -SumMonyeValue, 0, "消费订单" + OrderID);         //储值消费

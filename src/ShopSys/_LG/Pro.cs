@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Data;
 
-namespace ShopSys.SELSALIO
+namespace ShopSys._LG
 {
     public class Pro
     {

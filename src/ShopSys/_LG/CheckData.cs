@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-namespace ShopSys.SELSALIO
+namespace ShopSys._LG
 {
     public class CheckData
     {

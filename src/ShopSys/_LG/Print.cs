@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing.Imaging;
 
-namespace ShopSys.SELSALIO
+namespace ShopSys._LG
 {
     public class Print
     {

@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace ShopSys
+{
+    /// <summary>
+    /// （待实现）
+    /// </summary>
+    public class FrmSupplier : Form
+    {
+        public FrmSupplier(string name)
+        {
+        }
+    }
+}
