@@ -240,8 +240,8 @@ namespace ShopSys
 
         private void cMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            var k = (sender as ContextMenuStrip).SourceControl.Name;
-            if (k == "dataGridView1")
+            var k = (sender as ContextMenuStrip).SourceControl;
+            if (k != null && k.Name == "dataGridView1")
                 tsmi_Edit.Visible = true;
             else
                 tsmi_Edit.Visible = false;
@@ -329,15 +329,15 @@ namespace ShopSys
                 {
                     if(SearcType.Text=="同款")
                     {
-                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 9) + "_______'";
+                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 12) + "____'";
                     }
                     else if (SearcType.Text == "同色")
                     {
-                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 11) + "_____'";
+                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 14) + "__'";
                     }
                     else if (SearcType.Text == "同码")
                     {
-                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 9) + "__" + i_BarCode.Text.Substring(11,2) + "___'";
+                        where += " and BarCode like '" + i_BarCode.Text.Substring(0, 12) + "__" + i_BarCode.Text.Substring(14,2) + "'";
                     }
                     else
                     {

@@ -68,6 +68,20 @@ namespace ShopSys.Tests
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
+        /// <summary>A private field of the program's form (menu items, which are not controls).</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>The last open window of type T.</summary>
+        public static T Open<T>() where T : Form
+        {
+            T f = Application.OpenForms.OfType<T>().Last();
+            Application.DoEvents();
+            return f;
+        }
+
         /// <summary>Presses a key on a form (its ProcessCmdKey, as the program's F-keys arrive).</summary>
         public static void Key(Form form, Keys key)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Data;
 
@@ -18,6 +19,36 @@ namespace ShopSys._LG
             DataTable d = mySQL.Table("SELECT   ProClass   FROM  ProList group by ProClass   order by ProClass");
             cb.LoadItem(d);
         }
+        //库存页已打开时刷新该商品行
+        public static void ShowInStore(string barCode)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is FrmStore)
+                    ((FrmStore)f).UpdateRow(barCode);
+        }
+
+        //扫码加入单据行（列：条码 名称 款号 单价 数量 小计），已有该条码则数量加 1；没有该商品返回 false
+        public static bool AddBillsRow(DataGridView grid, string barCode, string priceField)
+        {
+            foreach (DataGridViewRow r in grid.Rows)
+                if (r.Cells[0].Value.ToString() == barCode)
+                {
+                    r.Cells[4].Value = myCheck.isInt(r.Cells[4].Value.ToString(), 0) + 1;
+                    SumBillsRow(r);
+                    return true;
+                }
+            DataTable d = mySQL.Table("SELECT BarCode,NameStr,StyleNo," + priceField + " FROM ProList WHERE BarCode='" + barCode.Replace("'", "''") + "'");
+            if (d.Rows.Count < 1) return false;
+            grid.Rows.Add(d.Rows[0][0], d.Rows[0][1], d.Rows[0][2], d.Rows[0][3], 1, d.Rows[0][3]);
+            return true;
+        }
+
+        //单据行小计 = 单价 * 数量
+        public static void SumBillsRow(DataGridViewRow r)
+        {
+            r.Cells[5].Value = myCheck.isMoney(r.Cells[3].Value, 0) * myCheck.isInt(Convert.ToString(r.Cells[4].Value), 0);
+        }
+
         //载入库存商品名称（库存非零）
         public static void LoadNameStoreCheck(ref TextBoxEx cb)
         {
