@@ -49,6 +49,38 @@ namespace ShopSys._LG
             r.Cells[5].Value = myCheck.isMoney(r.Cells[3].Value, 0) * myCheck.isInt(Convert.ToString(r.Cells[4].Value), 0);
         }
 
+        //保存表格中新增、修改、删除的行：列名即字段名，ID 为主键；fixedValues 为新增行另加的字段值，如 "TypeID=4"
+        public static void SaveRows(DataTable dt, string table, params string[] fixedValues)
+        {
+            foreach (DataRow r in dt.Rows)
+            {
+                if (r.RowState == DataRowState.Deleted)
+                {
+                    mySQL.Exec("DELETE FROM " + table + " WHERE ID=" + r["ID", DataRowVersion.Original]);
+                    continue;
+                }
+                string cols = "", vals = "", sets = "";
+                foreach (DataColumn c in dt.Columns)
+                {
+                    if (c.ColumnName == "ID") continue;
+                    string v = "'" + Convert.ToString(r[c]).Replace("'", "''") + "'";
+                    cols += "," + c.ColumnName;
+                    vals += "," + v;
+                    sets += "," + c.ColumnName + "=" + v;
+                }
+                foreach (string f in fixedValues)
+                {
+                    cols += "," + f.Split('=')[0];
+                    vals += "," + f.Split('=')[1];
+                }
+                if (r.RowState == DataRowState.Added)
+                    mySQL.Exec("INSERT INTO " + table + " (" + cols.Substring(1) + ") VALUES(" + vals.Substring(1) + ")");
+                else if (r.RowState == DataRowState.Modified)
+                    mySQL.Exec("UPDATE " + table + " SET " + sets.Substring(1) + " WHERE ID=" + r["ID"]);
+            }
+            dt.AcceptChanges();
+        }
+
         //载入库存商品名称（库存非零）
         public static void LoadNameStoreCheck(ref TextBoxEx cb)
         {
