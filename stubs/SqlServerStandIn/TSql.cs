@@ -21,7 +21,7 @@ namespace SqlServerStandIn
     {
         static readonly Regex Token = new Regex(@"\G(?:(?<s>N?'(?:[^']|'')*')|(?<id>\[[^\]]*\])|(?<v>@@?\w+)|(?<w>[A-Za-z_\u0080-\uFFFF][\w\u0080-\uFFFF]*)|(?<n>\d+(?:\.\d+)?)|(?<sp>\s+)|(?<p>.))", RegexOptions.Singleline);
 
-        static readonly string[] Starters = { "insert", "update", "delete", "declare", "set", "select", "alter", "create", "backup", "restore", "drop" };
+        static readonly string[] Starters = { "insert", "update", "delete", "declare", "set", "select", "alter", "create", "backup", "restore", "drop", "use" };
 
         static readonly Regex DateLiteral = new Regex(@"^\d{1,4}[-/.]\d{1,2}[-/.]\d{1,4}(\s+\d{1,2}:\d{2}(:\d{2}(\.\d+)?)?(\s*([AaPp][Mm]|上午|下午))?)?$");
 
@@ -57,7 +57,7 @@ namespace SqlServerStandIn
             foreach (List<Tok> st in Split(Lex(batch)))
             {
                 string first = FirstWord(st);
-                if (first == "declare")
+                if (first == "declare" || first == "use" || Regex.IsMatch(Join(st), @"^\s*alter\s+database\b", RegexOptions.IgnoreCase))
                     continue;
                 if (first == "set")
                 {

@@ -21,7 +21,7 @@ namespace ShopSys.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is FrmMain)) f.Close();
             store.Dispose();
         }
 

@@ -25,7 +25,7 @@ namespace ShopSys.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.Name != "") f.Close();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (!(f is FrmMain)) f.Close();
             if (store != null) store.Dispose();
         }
 
