@@ -130,9 +130,7 @@ namespace ShopSys
                 total += myCheck.isInt(Convert.ToString(r.Cells["cCount"].Value), 0);
                 sum += myCheck.isMoney(r.Cells["cSum"].Value, 0);
             }
-            int billsID = Convert.ToInt32(mySQL.ExecuteScalar(@"INSERT INTO StoreBills (OperDate,TypeID,TypeName,Amount,TotalMoney,CustName,CustAddRess,Tel,Remark,OperMan)
-                VALUES(getdate(),1,'入库','" + total + "','" + sum + "','" + i_Name.Text.Replace("'", "''") + "','','','" + i_Remark.Text.Replace("'", "''") + "','"
-                + Program.SysLogin.UserName.Replace("'", "''") + "') select @@IDENTITY"));
+            int billsID = _LG.Stock.AddBills(1, "入库", total, sum, i_Name.Text, "", "", i_Remark.Text);
             foreach (DataGridViewRow r in dataGridView1.Rows)
             {
                 int count = myCheck.isInt(Convert.ToString(r.Cells["cCount"].Value), 0);

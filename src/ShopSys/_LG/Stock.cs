@@ -31,12 +31,20 @@ namespace ShopSys._LG
         }
 
         /// <summary>
-        /// 新建出入库单，返回单号
+        /// 新建出库单，返回单号
         /// </summary>
         public static int AddBills(int count, double sum, string name, string tel, string address, string remark)
         {
+            return AddBills(2, "出库", count, sum, name, tel, address, remark);
+        }
+
+        /// <summary>
+        /// 新建出入库单（1 入库，2 出库），返回单号
+        /// </summary>
+        public static int AddBills(int typeID, string typeName, int count, double sum, string name, string tel, string address, string remark)
+        {
             return Convert.ToInt32(mySQL.ExecuteScalar(@"INSERT INTO StoreBills (OperDate,TypeID,TypeName,Amount,TotalMoney,CustName,CustAddRess,Tel,Remark,OperMan)
-                VALUES(getdate(),2,'出库','" + count + "','" + sum + "','" + name.Replace("'", "''")
+                VALUES(getdate()," + typeID + ",'" + typeName + "','" + count + "','" + sum + "','" + name.Replace("'", "''")
                 + "','" + address.Replace("'", "''") + "','" + tel.Replace("'", "''") + "','" + remark.Replace("'", "''") + "','"
                 + (Program.SysLogin.UserName ?? "").Replace("'", "''") + "') select @@IDENTITY"));
         }
