@@ -85,9 +85,9 @@ namespace ShopSys
         {
             if (!System.IO.File.Exists(i_Path.Text)) { MessageBox.Show("备份文件不存在！"); return; }
             if (MessageBox.Show("恢复后当前数据将被备份文件中的数据替换，确定要恢复吗？", "重要提示", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-            mySQL.Exec("use master\r\nalter database " + Db() + " set single_user with rollback immediate\r\nrestore database " + Db()
+            int done = mySQL.Exec("use master\r\nalter database " + Db() + " set single_user with rollback immediate\r\nrestore database " + Db()
                 + " from disk='" + i_Path.Text.Replace("'", "''") + "' with replace\r\nalter database " + Db() + " set multi_user");
-            MessageBox.Show("恢复完成！");
+            MessageBox.Show(done != 0 ? "恢复完成！" : "恢复失败，请查看日志！");
         }
     }
 }

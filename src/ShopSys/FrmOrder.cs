@@ -561,7 +561,7 @@ namespace ShopSys
                     sql = @"INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumMoney,OperMan,StateID,Remark,BalanceState,HandlerFeeTime
                     ,CostVal,SumVal,RebateVal)
                     VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text, 0) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
-                    + SumMonyeValue + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',1,'" + System.DateTime.Today + @"'
+                    + FrmBalanceOK + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',1,'" + System.DateTime.Today + @"'
                     ,"+SumPurchasePrice+@"
                     ,"+SumMonyeValue+@"
                     ,"+BalanceRebateVal+@")  select @@IDENTITY ";

@@ -113,7 +113,7 @@ namespace ShopSys
                 OperMan as 收银员,Remark as 备注 FROM OrderInfo WHERE StateID=1 and SellDate>='" + i_From.Value.Date + "' and SellDate<'"
                 + i_To.Value.Date.AddDays(1) + "' order by ID desc");
             dgOrder.DataSource = dt;
-            s_Sum.Text = string.Format("订单：{0} 笔   金额：{1:0.00} 元   实收：{2:0.00} 元", dt.Rows.Count, dt.Compute("Sum(金额)", ""), dt.Compute("Sum(实收)", ""));
+            s_Sum.Text = string.Format("订单：{0} 笔   金额：{1:0.00} 元   实收：{2:0.00} 元", dt.Rows.Count, myCheck.isMoney(dt.Compute("Sum(金额)", ""), 0), myCheck.isMoney(dt.Compute("Sum(实收)", ""), 0));
             dgOrder_SelectionChanged(null, null);
         }
 

@@ -221,6 +221,16 @@ namespace ShopSys
                 MessageBox.Show("请输入正确的折扣和打印份数！");
                 return;
             }
+            dgUser.EndEdit();
+            //先检查全部操作员行，再保存
+            System.Collections.Generic.List<DataRow> rows = new System.Collections.Generic.List<DataRow>();
+            foreach (DataRow r in Users.Rows)
+            {
+                if (r.RowState != DataRowState.Added && r.RowState != DataRowState.Modified) continue;
+                if (r.RowState == DataRowState.Added && string.Concat(r["LoginName"], r["UserName"], r["Privilege"], r["NewPwd"]).Trim() == "") continue;   //空行不是操作员
+                if (r["LoginName"].ToString().Trim() == "" || (r.RowState == DataRowState.Added && r["NewPwd"].ToString() == "")) { MessageBox.Show("新操作员要有登录名和密码！"); return; }
+                rows.Add(r);
+            }
             myConfigXml.Set("ShopName", ShopName.Text.Trim() == "" ? " " : ShopName.Text.Trim());
             myConfigXml.Set("SellPageFoot", SellPageFoot.Text.Trim() == "" ? " " : SellPageFoot.Text.Trim());
             myConfigXml.Set("RebateMin", RebateMin.Text);
@@ -235,13 +245,10 @@ namespace ShopSys
             myConfigXml.Set("FrmMemberCheckPWD", FrmMemberCheckPWD.Checked.ToString());
             myConfigXml.Set("IsCloseMainWinQuit", IsCloseMainWinQuit.Checked.ToString());
 
-            dgUser.EndEdit();
-            foreach (DataRow r in Users.Rows)
+            foreach (DataRow r in rows)
             {
-                if (r.RowState != DataRowState.Added && r.RowState != DataRowState.Modified) continue;
                 string login = r["LoginName"].ToString().Trim().Replace("'", "''"), pwd = r["NewPwd"].ToString();
                 int privilege = myCheck.isInt(r["Privilege"].ToString(), 2) == 1 ? 1 : 2;
-                if (login == "" || (r.RowState == DataRowState.Added && pwd == "")) { MessageBox.Show("新操作员要有登录名和密码！"); return; }
                 string name = r["UserName"].ToString().Replace("'", "''");
                 if (r.RowState == DataRowState.Added)
                     mySQL.Exec("INSERT INTO SysUser (LoginName,UserName,LoginPwd,Privilege) VALUES('" + login + "','" + name + "','" + myCipher.MD5(pwd) + "'," + privilege + ")");

@@ -346,6 +346,7 @@ namespace ShopSys
             this.i_ProClass.Name = "i_ProClass";
             this.i_ProClass.Size = new System.Drawing.Size(82, 21);
             this.i_ProClass.TabIndex = 11;
+            this.i_ProClass.Enter += new System.EventHandler(this.i_ProClass_DropDown);
             // 
             // SearcType
             // 
@@ -365,6 +366,7 @@ namespace ShopSys
             this.i_Name.Name = "i_Name";
             this.i_Name.Size = new System.Drawing.Size(111, 21);
             this.i_Name.TabIndex = 8;
+            this.i_Name.Enter += new System.EventHandler(this.i_Name_DropDown);
             // 
             // btStoreOper
             // 

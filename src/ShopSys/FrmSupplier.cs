@@ -57,7 +57,7 @@ namespace ShopSys
             string[] heads = { "名称", "电话", "地址", "联系人" };
             for (int i = 0; i < heads.Length; i++) dataGridView1.Columns[i + 1].HeaderText = heads[i];
             foreach (DataGridViewRow r in dataGridView1.Rows)
-                if (Convert.ToString(r.Cells["NameStr"].Value) == SupplierName) dataGridView1.CurrentCell = r.Cells["NameStr"];
+                if (!r.IsNewRow && Convert.ToString(r.Cells["NameStr"].Value) == SupplierName) dataGridView1.CurrentCell = r.Cells["NameStr"];
         }
 
         private void btSave_Click(object sender, EventArgs e)

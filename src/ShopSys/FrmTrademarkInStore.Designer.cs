@@ -455,6 +455,7 @@ namespace ShopSys
             this.i_ProClass.Name = "i_ProClass";
             this.i_ProClass.Size = new System.Drawing.Size(263, 21);
             this.i_ProClass.TabIndex = 21;
+            this.i_ProClass.Enter += new System.EventHandler(this.i_ProClass_DropDown);
             // 
             // iName
             // 
@@ -462,6 +463,7 @@ namespace ShopSys
             this.iName.Name = "iName";
             this.iName.Size = new System.Drawing.Size(263, 21);
             this.iName.TabIndex = 10;
+            this.iName.Enter += new System.EventHandler(this.iName_DropDown);
             // 
             // FrmTrademarkInStore
             // 

@@ -118,6 +118,11 @@ namespace SqlServerStandIn
         {
             path = path.Replace('\\', Path.DirectorySeparatorChar);
             if (!File.Exists(path)) throw new FileNotFoundException("Cannot open backup device '" + path + "'.");
+            using (SqliteConnection bak = new SqliteConnection("Data Source=" + path + ";Version=3;Pooling=False;Read Only=True"))
+            {
+                bak.Open();   // a file that is no backup is refused before the database is touched
+                new SqliteCommand("SELECT count(1) FROM sqlite_master", bak).ExecuteScalar();
+            }
             Close();
             File.Copy(path, DataSource, true);
             Open();

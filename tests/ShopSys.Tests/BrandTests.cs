@@ -38,6 +38,7 @@ namespace ShopSys.Tests
         {
             FrmTrademarkInStore f = Menu<FrmTrademarkInStore>("tsmi_TrademarkInStore");
             Ui.Type(f, "iTrademar", "森马");
+            Ui.Type(f, "i_ProClass", "上衣");
             Ui.Type(f, "iName", "T恤");
             Ui.Type(f, "iStyleNo", "88");
             Ui.Type(f, "P1", "100");
@@ -72,6 +73,8 @@ namespace ShopSys.Tests
             Assert.Equal("森马,88,红,M,T恤,TX ", string.Join(",", new[] { "Trademar", "StyleNo", "ProColor", "ProSize", "NameStr", "NameStrPY" }.Select(c => p[c])));
             Assert.Equal(60m, p["PurchasePrice"]);
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT count(1) FROM StoreLog WHERE OperName='入库'")));
+            Assert.Equal("上衣", Ui.Offered(f, "i_ProClass").Single());
+            Assert.Equal("T恤", Ui.Offered(f, "iName").Single());
 
             //同一款再入库：款号记住尺码表与颜色，加到同一条码
             Ui.Type(f, "iStyleNo", "88");
@@ -113,7 +116,6 @@ namespace ShopSys.Tests
         public void SupplierLinkEditsSuppliers()
         {
             FrmTrademarkInStore f = Menu<FrmTrademarkInStore>("tsmi_TrademarkInStore");
-            Ui.Type(f, "iSupplier", "华美");
             Ui.Call(f, "linkLabel1_LinkClicked", null, null);
             FrmSupplier s = Ui.Open<FrmSupplier>();
             DataTable suppliers = (DataTable)Ui.Find<DataGridView>(s, "dataGridView1").DataSource;

@@ -121,21 +121,37 @@ namespace ShopSys.Tests
             Page<FrmOrder>("btOrder_Click");
             Page<FrmSell>("btSell_Click");
             Assert.Equal("订单：3 笔   金额：280.00 元   实收：260.00 元", Ui.Find<Label>(page, "s_Sum").Text);
+            Ui.Find<DateTimePicker>(page, "i_From").Value = DateTime.Today.AddDays(-30);
+            Ui.Find<DateTimePicker>(page, "i_To").Value = DateTime.Today.AddDays(-20);
+            Ui.Click(page, "btSearch");
+            Assert.Equal("订单：0 笔   金额：0.00 元   实收：0.00 元", Ui.Find<Label>(page, "s_Sum").Text);
         }
 
         [Fact]
         public void SettingsAreKeptAndUsedAndAStaffAccountGetsStaffLimits()
         {
             Main();
+            object refused = null;
             Ui.Run(() => Ui.Call(main, "btSysSetup_Click", null, EventArgs.Empty), f =>
             {
+                if (!(f is FrmSetup)) return false;
                 Ui.Type(f, "ShopName", "阳光店");
                 Ui.Type(f, "PrtCountOrder", "2");
                 Ui.Find<CheckBox>(f, "FrmMemberCheckPWD").Checked = true;
-                ((DataTable)Ui.Find<DataGridView>(f, "dgUser").DataSource).Rows.Add(null, "li", "小李", 2, "123");
+                DataTable users = (DataTable)Ui.Find<DataGridView>(f, "dgUser").DataSource;
+                users.Rows.Add(null, "li", "小李", 2, "123");
+                users.Rows.Add();
+                DataRow wang = users.Rows.Add(null, "wang", "小王", 2, "");
                 Ui.Click(f, "btSave");
+                refused = Db.Scalar("SELECT count(1) FROM SysUser");
+                wang["NewPwd"] = "456";
+                Ui.Click(f, "btSave");
+                f.Close();
                 return true;
             });
+            Assert.Equal(new[] { "新操作员要有登录名和密码！" }, Ui.Messages.ToArray());
+            Assert.Equal(1, Convert.ToInt32(refused));
+            Assert.Equal("li,wang", string.Join(",", mySQL.Table("SELECT LoginName FROM SysUser WHERE ID>1 order by ID").Rows.Cast<DataRow>().Select(r => r[0])));
             Assert.Equal("2", myConfigXml.Get("PrtCountOrder", "1"));
             Assert.Equal("True", myConfigXml.Get("FrmMemberCheckPWD", "False"));
             Page<FrmStore>("btStore_Click");
@@ -166,6 +182,12 @@ namespace ShopSys.Tests
             Ui.Run(() => Ui.Click(f, "btRestore"));
             Assert.Equal(new[] { "备份完成！", "恢复后当前数据将被备份文件中的数据替换，确定要恢复吗？", "恢复完成！" }, Ui.Messages.ToArray());
             Assert.Null(ShopSys._LG.Member.Info(9));
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(1) FROM SysUser")));
+            string bogus = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(bogus, "不是备份文件");
+            Ui.Type(f, "i_Path", bogus);
+            Ui.Run(() => Ui.Click(f, "btRestore"));
+            Assert.Equal("恢复失败，请查看日志！", Ui.Messages.Last());
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(1) FROM SysUser")));
         }
 

@@ -124,6 +124,7 @@ namespace ShopSys.Tests
             Assert.Equal(1, Convert.ToInt32(o["StateID"]));
             Assert.Equal(210m, o["SumVal"]);
             Assert.Equal(90m, o["RebateVal"]);
+            Assert.Equal(189m, o["SumMoney"]);
             Assert.Equal("8", o["MemberNob"]);
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT count(1) FROM OrderPro WHERE StateID=1 and OrderID=" + o["ID"])));
             Assert.Equal(3, Convert.ToInt32(Db.Scalar("SELECT StockCount FROM ProList WHERE BarCode='1001'")));
@@ -250,6 +251,7 @@ namespace ShopSys.Tests
                 return true;
             });
             Scan("1001");
+            Assert.Equal("小李", Lines.Rows[0].Cells["cnSellMan"].Value);
             Settle();
             AccMoney.Log(1, 8, 30, 30, "充值");
             int shiftOrders = 0;

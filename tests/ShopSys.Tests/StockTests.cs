@@ -51,7 +51,10 @@ namespace ShopSys.Tests
         [Fact]
         public void ListFiltersAndTotals()
         {
+            mySQL.Exec("UPDATE ProList SET ProClass='上衣' WHERE BarCode='1001'");
             Store();
+            Assert.Contains("上衣", Ui.Offered(store, "i_ProClass"));
+            Assert.Equal(new[] { "T恤", "袜子", "裤子" }, Ui.Offered(store, "i_Name").OrderBy(s => s, StringComparer.Ordinal).ToArray());
             Assert.Equal(new[] { "1001", "1003" }, Bars);
             Assert.Equal("共计:4件    金额: 198元", Ui.Find<Label>(store, "AllCount").Text);
             Ui.Find<ComboBox>(store, "ShowStore").Text = "正数";

@@ -58,6 +58,15 @@ namespace ShopSys.Tests
 
         public static void Click(Control parent, string name) { Find<Button>(parent, name).PerformClick(); }
 
+        /// <summary>Puts the focus into a TextBoxEx, as a click or Tab would, and returns the suggestions it then offers.</summary>
+        public static string[] Offered(Control parent, string name)
+        {
+            TextBoxEx box = Find<TextBoxEx>(parent, name);
+            box.Focus();
+            Application.DoEvents();
+            return box.AutoCompleteCustomSource.Cast<string>().ToArray();
+        }
+
         /// <summary>Calls a private handler or method of the program, as its event would.</summary>
         public static object Call(object target, string method, params object[] args)
         {
