@@ -3,25 +3,15 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 /// <summary>
-/// 快捷键（键名如 "F1"，可带 "Ctrl+"、"Alt+"、"Shift+"）
+/// 快捷键（键名如 "F1"）
 /// </summary>
 public class HotKeys
 {
-    public uint Modifiers;
     public Keys Key;
 
     public HotKeys(string keys)
     {
-        foreach (string k in keys.Split('+'))
-        {
-            switch (k.Trim().ToUpper())
-            {
-                case "ALT": Modifiers |= 1; break;
-                case "CTRL": Modifiers |= 2; break;
-                case "SHIFT": Modifiers |= 4; break;
-                default: Key = (Keys)Enum.Parse(typeof(Keys), k.Trim(), true); break;
-            }
-        }
+        Key = (Keys)Enum.Parse(typeof(Keys), keys.Trim(), true);
     }
 }
 
@@ -40,7 +30,7 @@ public class myHotKey
     {
         try
         {
-            return RegisterHotKey(hWnd, id, keys.Modifiers, (uint)keys.Key);
+            return RegisterHotKey(hWnd, id, 0, (uint)keys.Key);
         }
         catch (Exception ex)
         {

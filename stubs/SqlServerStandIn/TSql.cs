@@ -136,7 +136,7 @@ namespace SqlServerStandIn
             return list;
         }
 
-        /// <summary>Rewrites T-SQL words, variables, string '+', date literals and TOP for SQLite.</summary>
+        /// <summary>Rewrites T-SQL words, variables, string '+' and date literals for SQLite.</summary>
         static List<Tok> Convert(List<Tok> toks, Dictionary<string, string> vars)
         {
             List<Tok> o = new List<Tok>();
@@ -154,7 +154,6 @@ namespace SqlServerStandIn
                     bool call = n >= 0 && toks[n].Text == "(";
                     if (l == "getdate" && call) { o.Add(new Tok("w", "datetime('now','localtime')")); i = Close(toks, n); continue; }
                     if (l == "isnull" && call) { o.Add(new Tok("w", "ifnull")); continue; }
-                    if (l == "len" && call) { o.Add(new Tok("w", "length")); continue; }
                     if (l == "dbo" && n >= 0 && toks[n].Text == ".") { i = n; continue; }
                     if (l == "object_id" && call)
                     {
@@ -170,9 +169,6 @@ namespace SqlServerStandIn
             string sql = Join(o);
             sql = Regex.Replace(sql, @"from\s+syscolumns\s+where\s+name\s*=\s*('[^']*')\s+and\s+id\s*=\s*\(select id from sysobjects where name=('[^']*') COLLATE NOCASE\)",
                 "from pragma_table_info($2) where name=$1 COLLATE NOCASE", RegexOptions.IgnoreCase);
-            Match top = Regex.Match(sql, @"^(\s*select\s+)top\s+(\d+)\s+", RegexOptions.IgnoreCase);
-            if (top.Success)
-                sql = top.Groups[1].Value + sql.Substring(top.Length) + " limit " + top.Groups[2].Value;
             return Lex(sql);
         }
 

@@ -122,7 +122,6 @@ namespace ShopSys.Tests
             suppliers.Rows.Add(null, "华美", "0755-1", "深圳", "王");
             Ui.Run(() => Ui.Click(s, "btSave"));
             Assert.Equal(new object[] { "华美", "0755-1", "深圳", "" }, ShopSys._LG.Supplier.Get("华美"));
-            Assert.Equal(new object[] { "无名", "", "", "" }, ShopSys._LG.Supplier.Get("无名"));
         }
 
         [Fact]

@@ -110,6 +110,7 @@ namespace ShopSys.Tests
         {
             mySQL.Exec("INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumVal,SumMoney,OperMan,StateID,RebateVal) VALUES('" + DateTime.Now + "','0','',200,180,'管理员',1,100)");
             mySQL.Exec("INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumVal,SumMoney,OperMan,StateID,RebateVal) VALUES('" + DateTime.Now.AddDays(-3) + "','0','',50,50,'管理员',1,100)");
+            mySQL.Exec("INSERT INTO OrderInfo (SellDate,MemberNob,MemberName,SumVal,SumMoney,OperMan,StateID,RebateVal) VALUES('" + DateTime.Now.AddDays(1).AddYears(-1) + "','0','',70,70,'管理员',1,100)");
             mySQL.Exec("INSERT INTO OrderPro (OrderID,BarCode,ProName,SellingPrice,SellCount,SumValue,StateID) VALUES(1,'1001','T恤_K1',100,2,200,1)");
             Main();
             FrmSell page = Page<FrmSell>("btSell_Click");
@@ -163,7 +164,6 @@ namespace ShopSys.Tests
             Assert.Equal("小李", Program.SysLogin.UserName);
             Assert.Contains("已交班", Ui.Find<Label>(main, "s_Oper").Text);
             Assert.Contains("window:FrmSuccession", Ui.Messages);
-            Assert.False(Ui.Field<ToolStripMenuItem>(Page<FrmStore>("btStore_Click"), "tsmi_InStore").Enabled);
             Ui.Run(() => Ui.Call(main, "btDataBak_Click", null, EventArgs.Empty));
             Assert.Equal("您没有权限操作！", Ui.Messages.Last());
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using ShopSys._LG;
 using Xunit;
@@ -42,27 +41,6 @@ namespace ShopSys.Tests
                 Assert.Equal(pdf[0], pdf[1]);
             }
             myConfigXml.Set("OrderPrintTF", "False");
-        }
-
-        [Fact]
-        public void OutStoreBillListsCustomerAndLines()
-        {
-            DataTable dt = new DataTable();
-            foreach (string c in new[] { "条码", "名称", "单价", "数量", "小计", "备注" }) dt.Columns.Add(c);
-            dt.Rows.Add("1001", "T恤_K1", "40", "3", "120", "");
-            string text = Pdf.Printed(() => Print.PrintOutStore(dt, "12", "华美服饰", "0755-1234", "深圳南山", "退货"))[0];
-            foreach (string s in new[] { "出库单", "12", "华美服饰", "0755-1234", "深圳南山", "T恤_K1", "3*40", "合计：3件", "120.00", "退货" })
-                Assert.Contains(s, text);
-        }
-
-        [Fact]
-        public void HandoverSlipShowsTheShiftFigures()
-        {
-            mySQL.Exec(@"INSERT INTO Handover (OperManID,OperMan,sTime,eTime,StartBoxMoneyVal,InMoney,MemberMoney,SellMoney,BoxMoney,MemberAddMoney,BoxActualMoney,ErrMoney)
-                VALUES(1,'管理员','" + DateTime.Today + "','" + DateTime.Now + "',100,250,80,330,380,30,375,-5)");
-            string text = Pdf.Printed(() => BillsPrint.PrintHandover(1))[0];
-            foreach (string s in new[] { "交班单", "管理员", "接班钱箱", "100.00", "现金销售", "250.00", "会员消费", "80.00", "330.00", "钱箱应有", "380.00", "375.00", "-5.00" })
-                Assert.Contains(s, text);
         }
 
         [Fact]

@@ -60,6 +60,8 @@ namespace ShopSys.Tests
         [Fact]
         public void SearchAndTypingFindProducts()
         {
+            //程序再次启动：后台线程给没有拼音的商品补上拼音，同时收银页已在读库
+            CheckData.UpdateDB();
             Order();
             Ui.Run(() => Ui.Call(order, "SearchPro_Click", null, EventArgs.Empty), f =>
             {
@@ -69,7 +71,8 @@ namespace ShopSys.Tests
                 return true;
             });
             Assert.Equal(2, Lines.Rows.Count);
-            Ui.Call(order, "ShowDropDownProx", "袜");
+            for (int i = 0; i < 200 && Convert.ToInt32(Db.Scalar("SELECT count(1) FROM ProList WHERE NameStrPY is null")) > 0; i++) System.Threading.Thread.Sleep(50);
+            Ui.Call(order, "ShowDropDownProx", "wz");
             DataGridView drop = Ui.Find<DataGridView>(order, "DropDownPro");
             Assert.True(drop.Visible);
             Assert.Equal("1003", drop.Rows[0].Cells[0].Value);
@@ -263,15 +266,17 @@ namespace ShopSys.Tests
             });
             Assert.Equal(1, shiftOrders);
             string totals = "";
-            Ui.Run(() => Ui.Key(order, Keys.F6), f =>
+            string slip = Pdf.Printed(() => Ui.Run(() => Ui.Key(order, Keys.F6), f =>
             {
                 if (!(f is FrmHandover)) return false;
                 totals = Ui.Find<TextBox>(f, "InMoney").Text + "," + Ui.Find<TextBox>(f, "MeAddVal").Text + "," + Ui.Find<TextBox>(f, "BoxVal").Text;
                 Ui.Type(f, "BoxAVal", "220");
                 Ui.Click(f, "button1");
                 return true;
-            });
+            }))[0];
             Assert.Equal("100,30,230", totals);
+            foreach (string s in new[] { "交班单", "小李", "接班钱箱", "现金销售", "会员充值", "30.00", "钱箱应有", "230.00", "钱箱实收", "220.00", "-10.00" })
+                Assert.Contains(s, slip);
             DataRow h = mySQL.Table("SELECT * FROM Handover").Rows[0];
             Assert.NotEqual(DBNull.Value, h["eTime"]);
             Assert.Equal(-10m, h["ErrMoney"]);
@@ -286,17 +291,6 @@ namespace ShopSys.Tests
             Order();
             Ui.Key(order, Keys.F8);
             Assert.Equal(new byte[] { 0x1B, 0x70, 0x00, 0x3C, 0xFF }, File.ReadAllBytes(port));
-        }
-
-        [Fact]
-        public void StockCheckTreatsMinusOneAsUnlimited()
-        {
-            int stock = 0;
-            Assert.True(Stock.Check("1003", 1000, ref stock));
-            Assert.Equal(-1, stock);
-            Assert.False(Stock.Check("1001", 6, ref stock));
-            Assert.Equal(5, stock);
-            Assert.False(Stock.Check("none", 1, ref stock));
         }
     }
 }

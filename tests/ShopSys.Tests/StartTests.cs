@@ -22,11 +22,16 @@ namespace ShopSys.Tests
         {
             Db.New();
             Program.SysLogin = new LoginUser();
-            using (FrmLogin login = new FrmLogin(0))
+            Ui.Run(() => { using (FrmLogin login = new FrmLogin(0)) login.ShowDialog(); }, f =>
             {
-                Assert.False(login.Login("admin", "wrong"));
-                Assert.False(login.Login("nobody", "admin"));
-            }
+                if (!(f is FrmLogin)) return false;
+                Ui.Type(f, "i_User", "admin");
+                Ui.Type(f, "i_Pwd", "wrong");
+                Ui.Click(f, "btLogin");
+                f.Close();
+                return true;
+            });
+            Assert.Equal(new[] { "用户名或密码错误！" }, Ui.Messages.ToArray());
             Assert.Equal(0, Program.SysLogin.UserID);
         }
     }

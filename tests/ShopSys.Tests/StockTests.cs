@@ -171,7 +171,10 @@ namespace ShopSys.Tests
             DataGridViewRow line = Ui.Find<DataGridView>(f, "dataGridView1").Rows[0];
             line.Cells["cCount"].Value = 2;
             Ui.Call(f, "i_BarCode_InputEnter", null, "1003");
-            Ui.Run(() => Ui.Click(f, "btOK"));
+            Ui.Find<CheckBox>(f, "IsPrt").Checked = true;
+            string text = Pdf.Printed(() => Ui.Run(() => Ui.Click(f, "btOK")))[0];
+            foreach (string s in new[] { "出库单", "李老板", "138", "T恤_K1", "2*40", "袜子_K1", "1*2", "合计：3件", "82.00" })
+                Assert.Contains(s, text);
             Assert.Equal(3, Stock("1001"));
             Assert.Equal(-1, Stock("1003"));
             Assert.Equal(3, RowStock("1001"));
@@ -247,21 +250,32 @@ namespace ShopSys.Tests
         [Fact]
         public void ExportWritesTheChosenFieldsToAnXls()
         {
-            FrmSelOutField choose = Ui.Show(new FrmSelOutField("BarCode as 条码,NameStr as 名称,StockCount as 库存"));
-            Ui.Find<CheckedListBox>(choose, "i_Fields").SetItemChecked(1, false);
-            Ui.Click(choose, "btOK");
-            Assert.Equal("BarCode as 条码,StockCount as 库存", choose.SelField);
-            string file = Path.GetTempFileName() + ".xls", err = "";
-            ShopSys._Lib.myExcel.ExportExcel(mySQL.Table("SELECT " + choose.SelField + " FROM ProList order by BarCode"), file, ref err);
-            Assert.Equal("导出成功！共 3 条", err);
+            Store();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            Ui.Run(() => Ui.Call(store, "outExcel_LinkClicked", null, null), f =>
+            {
+                if (f is FrmSelOutField)
+                {
+                    Ui.Find<CheckedListBox>(f, "i_Fields").SetItemChecked(1, false);
+                    Ui.Click(f, "btOK");
+                    return true;
+                }
+                if (Ui.IsMessage(f)) return false;
+                //保存对话框：填文件名，按保存
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                return true;
+            });
+            Assert.Equal("导出成功！共 2 条", Ui.Messages.Single());
             using (FileStream fs = File.OpenRead(file))
             {
                 var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
                 Assert.Equal("条码", sheet.GetRow(0).GetCell(0).StringCellValue);
-                Assert.Equal("库存", sheet.GetRow(0).GetCell(1).StringCellValue);
+                Assert.Equal("款号", sheet.GetRow(0).GetCell(1).StringCellValue);
                 Assert.Equal("1001", sheet.GetRow(1).GetCell(0).StringCellValue);
-                Assert.Equal(5, sheet.GetRow(1).GetCell(1).NumericCellValue);
-                Assert.Equal(4, sheet.PhysicalNumberOfRows);
+                Assert.Equal("库存", sheet.GetRow(0).GetCell(5).StringCellValue);
+                Assert.Equal(5, sheet.GetRow(1).GetCell(5).NumericCellValue);
+                Assert.Equal(3, sheet.PhysicalNumberOfRows);
             }
         }
 
