@@ -119,9 +119,10 @@ namespace SqlServerStandIn
             path = path.Replace('\\', Path.DirectorySeparatorChar);
             if (!File.Exists(path)) throw new FileNotFoundException("Cannot open backup device '" + path + "'.");
             using (SqliteConnection bak = new SqliteConnection("Data Source=" + path + ";Version=3;Pooling=False;Read Only=True"))
+            using (SqliteCommand check = new SqliteCommand("SELECT count(1) FROM sqlite_master", bak))
             {
                 bak.Open();   // a file that is no backup is refused before the database is touched
-                new SqliteCommand("SELECT count(1) FROM sqlite_master", bak).ExecuteScalar();
+                check.ExecuteScalar();
             }
             Close();
             File.Copy(path, DataSource, true);
