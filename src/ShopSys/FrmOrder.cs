@@ -370,6 +370,7 @@ namespace ShopSys
             FrmBalanceOK = myCheck.isMoney(frm2.SumMoney.Text, 0);
             BalanceRebateVal = myCheck.isMoney(frm2.RebateVal.Text, 0);
             SaveOrder(1);
+            if (OrderID == 0) { return; }      //未保存（如库存不足）则不打印
             if (IsPrint.Checked)                //判断是否打印
             {
                 //取打印份数
@@ -398,7 +399,7 @@ namespace ShopSys
             {
                 if (dataGridView1.Rows.Count > 0)
                 { SellMan = dataGridView1.Rows[0].Cells["cnSellMan"].Value.ToString(); }
-                if (comboBox1.Items.Count>0)
+                else if (comboBox1.Items.Count>0)
                 {
                     SellMan = comboBox1.Items[0].ToString();
                 }
@@ -469,6 +470,7 @@ namespace ShopSys
         /// <param name="StateID">0：保存订单；1：结算并保存订单</param>
         private void SaveOrder(int StateID)
         {
+            OrderID = 0;
             if (dataGridView1.Rows.Count == 0) { return; }
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
@@ -495,7 +497,6 @@ namespace ShopSys
                 }
             }
             SumMoney();
-            OrderID = 0;
             //设置备注长度
             if (i_Remark.Text.Length > 240)
             {
@@ -1011,6 +1012,7 @@ namespace ShopSys
                     DropDownPro.Columns[3].Width = 60;
                     DropDownPro.Columns[4].Width = 60;
                     DropDownPro.RowHeadersVisible = false;
+                    this.AddProBarCode.LostFocus -= new System.EventHandler(this.AddProBarCode_LostFocus);
                     this.AddProBarCode.LostFocus += new System.EventHandler(this.AddProBarCode_LostFocus);
                 }
                 else

@@ -140,6 +140,26 @@ namespace ShopSys.Tests
         }
 
         [Fact]
+        public void SaleThatFailsTheStockCheckAtSettlingIsNeitherSavedNorPrinted()
+        {
+            myConfigXml.Set("OrderRepPrintTF", "True");
+            try
+            {
+                Order();
+                Scan("1001");
+                Settle();
+                Assert.Equal(new[] { "window:FrmOrderPrint" }, Ui.Messages.ToArray());
+                Scan("1001");
+                mySQL.Exec("UPDATE ProList SET StockCount=0 WHERE BarCode='1001'");     //另一台收银机已卖完
+                Ui.Messages.Clear();
+                Settle();
+                Assert.Equal(new[] { "T恤 [1001]\r\n库存不足,现有库存为 0" }, Ui.Messages.ToArray());
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(1) FROM OrderInfo")));
+            }
+            finally { myConfigXml.Set("OrderRepPrintTF", "False"); }
+        }
+
+        [Fact]
         public void StoredValueIsKeptWhenTheSettingIsOffAndShortStoredValueAsks()
         {
             myConfigXml.Set("AccMoneyConsumption", "False");
