@@ -269,6 +269,9 @@ namespace ShopSys
 
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
+            if (e.Row.Cells[1].Value == null)           //删除了供货商行，其商品一并删除
+                foreach (DataGridViewRow r in dataGridView1.Rows)
+                    if (Convert.ToString(r.Cells[0].Value) == Convert.ToString(e.Row.Cells[0].Value)) r.Cells["cCount"].Value = 0;
             SumMoneySub();
             while (RemoveRows()) ;
         }
@@ -292,6 +295,7 @@ namespace ShopSys
                 if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                 {
                     int nv = myCheck.isInt(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), 1);
+                    if (nv < 0) { nv = 1; }
                     dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = nv;
                     int curValue = Convert.ToInt32(mySQL.Table("SELECT StockCount FROM ProList where BarCode='" + Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells["cBar"].Value).Replace("'", "''") + "'").Rows[0][0]) ;
                     if (nv > curValue&&curValue != -1)

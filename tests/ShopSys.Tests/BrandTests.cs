@@ -149,6 +149,19 @@ namespace ShopSys.Tests
             Assert.Equal(2, pdf.Length);
             Assert.Contains("华美", pdf.First(t => t.Contains("0755-1")));
             Assert.Contains("外套", pdf.First(t => t.Contains("联发")));
+
+            //删除供货商行：它的商品不再随上一家供货商出库
+            mySQL.Exec("UPDATE ProList SET StockCount=2");
+            foreach (string bar in new[] { "1001", "1003" }) Ui.Run(() => Ui.Call(f, "BarCode_InputEnter", null, bar));
+            DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView1");
+            DataGridViewRow header = grid.Rows[2];
+            grid.Rows.Remove(header);
+            Ui.Call(f, "dataGridView1_UserDeletedRow", grid, new DataGridViewRowEventArgs(header));
+            Ui.Find<CheckBox>(f, "isPrt").Checked = false;
+            Ui.Run(() => Ui.Click(f, "btOK"));
+            Assert.Equal(1, Stock("1001"));
+            Assert.Equal(2, Stock("1003"));
+            Assert.Equal("1,40", string.Join(",", mySQL.Table("SELECT Amount,TotalMoney FROM StoreBills order by ID desc").Rows[0].ItemArray));
         }
     }
 }
