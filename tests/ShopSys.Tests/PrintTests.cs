@@ -39,6 +39,9 @@ namespace ShopSys.Tests
                 foreach (string text in new[] { "阳光服装店", "销售小票", "T恤", "1001", "2*100", "合计：2件", "200.00", "张三", "管理员", "300.00" })
                     Assert.Contains(text, pdf[0]);
                 Assert.Equal(pdf[0], pdf[1]);
+                string slip = Pdf.Printed(() => Print.PrintSellPro("1"))[0];
+                Assert.Contains("销售凭条", slip);
+                Assert.Contains("收银员：管理员", slip);
             }
             myConfigXml.Set("OrderPrintTF", "False");
         }

@@ -89,7 +89,7 @@ namespace ShopSys._LG
 
             if (_NobTable.Rows.Count > 0)
             {
-                BillsPrint.PrintSellPro(_NobTable, SellDate, MemberNob, MemberName, Remark, OrderID, Remark);
+                BillsPrint.PrintSellPro(_NobTable, SellDate, MemberNob, MemberName, OperMan, OrderID, Remark);
                 return;
             }
         }
