@@ -116,8 +116,11 @@ public   class myConfigXml
             string p1 = "root";
             foreach (string item in keyArray)
             {
-                XmlElement xmle = Doc.CreateElement(item);
-                Doc.SelectSingleNode(p1).AppendChild(xmle);
+                if (Doc.SelectSingleNode(p1 + "/" + item) == null)
+                {
+                    XmlElement xmle = Doc.CreateElement(item);
+                    Doc.SelectSingleNode(p1).AppendChild(xmle);
+                }
                 
                 p1 += "/" + item;
             }

@@ -106,15 +106,16 @@ public class myCipher
 			0xcd,
 			0xef
 		};
+		FileStream fsEncrypted = null, fsDecrypted = null;
 		try {
 			//鍵の設定
 			byte[] byteKey = System.Text.Encoding.UTF8.GetBytes(KEY8.Substring(0, 8));
 			//暗号化する
 			//入力ファイルの作成
-			FileStream fsEncrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
+			fsEncrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
 			//読み込むファイルを開く
 			//出力ファイルの作成
-			FileStream fsDecrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+			fsDecrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
 			//暗号化したデータを書き込むファイルを開く
 			fsDecrypted.SetLength(0L);
 			//ファイルサイズを0にする
@@ -146,6 +147,8 @@ public class myCipher
 			//入力するファイルを閉じる
 			return true;
 		} catch (Exception ex) {
+			if (fsDecrypted != null) fsDecrypted.Close();
+			if (fsEncrypted != null) fsEncrypted.Close();
 			return false;
 		}
 	}
@@ -173,15 +176,16 @@ public class myCipher
 			0xcd,
 			0xef
 		};
+		FileStream fsEncrypted = null, fsDecrypted = null;
 		try {
 			//鍵の設定
 			byte[] byteKey = System.Text.Encoding.UTF8.GetBytes(KEY8.Substring(0, 8));
 			//復号する
 			//入力ファイルの作成
-			FileStream fsEncrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
+			fsEncrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
 			//読み込むファイルを開く
 			//出力ファイルの作成
-			FileStream fsDecrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+			fsDecrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
 			//デコードを書き込むファイルを開く
 			fsDecrypted.SetLength(0L);
 			//ファイルサイズを0にする
@@ -213,6 +217,8 @@ public class myCipher
 			//入力するファイルを閉じる
 			return true;
 		} catch (Exception ex) {
+			if (fsDecrypted != null) fsDecrypted.Close();
+			if (fsEncrypted != null) fsEncrypted.Close();
 			return false;
 		}
 	}

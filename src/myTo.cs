@@ -20,7 +20,7 @@ public class myTo
     /// <returns></returns>
     public static DateTime Date(object date,DateTime d) {
         DateTime rst;
-        if (DateTime.TryParse(date.ToString(), out rst))
+        if (DateTime.TryParse(Convert.ToString(date), out rst))
         {
             return rst;
         }

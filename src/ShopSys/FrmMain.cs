@@ -17,6 +17,7 @@ namespace ShopSys
             myLog.CheckOut();
             FileStream LocalIco = new FileStream(mySub.Root("Pro.ico"), FileMode.OpenOrCreate);
             ResX.ProUser.Save(LocalIco);
+            LocalIco.Close();
 
             ShortcutLink.Create();
 

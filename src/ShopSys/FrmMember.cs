@@ -105,21 +105,21 @@ namespace ShopSys
 
         private void btAdd_Click(object sender, EventArgs e)
         {
-            new FrmMemberInfo(0, true).ShowDialog();
+            using (FrmMemberInfo f = new FrmMemberInfo(0, true)) f.ShowDialog();
             btSearch_Click(null, null);
         }
 
         private void btEdit_Click(object sender, EventArgs e)
         {
             if (SelID() == 0) return;
-            new FrmMemberInfo(SelID(), false).ShowDialog();
+            using (FrmMemberInfo f = new FrmMemberInfo(SelID(), false)) f.ShowDialog();
             btSearch_Click(null, null);
         }
 
         private void btAddMoney_Click(object sender, EventArgs e)
         {
             if (SelID() == 0) return;
-            new FrmAddMoney(SelID()).ShowDialog();
+            using (FrmAddMoney f = new FrmAddMoney(SelID())) f.ShowDialog();
             btSearch_Click(null, null);
         }
     }

@@ -22,6 +22,7 @@ namespace ShopSys
         private void LoadRep()
         {
             this.Controls.Remove(reportViewer);
+            if (reportViewer != null) { reportViewer.Dispose(); }
 
             reportViewer = new ReportViewer();
             this.Controls.Add(reportViewer);

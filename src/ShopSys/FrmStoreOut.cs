@@ -156,7 +156,8 @@ namespace ShopSys
             foreach (DataGridViewRow r in dataGridView1.Rows)
             {
                 int count = myCheck.isInt(Convert.ToString(r.Cells["cCount"].Value), 0);
-                if (count < 1 || !_LG.Stock.Check(r.Cells["cBar"].Value.ToString(), count, ref stock))
+                if (count < 1) { MessageBox.Show(r.Cells["cName"].Value + " [" + r.Cells["cBar"].Value + "]\r\n请输入出库数量!"); return; }
+                if (!_LG.Stock.Check(r.Cells["cBar"].Value.ToString(), count, ref stock))
                 {
                     MessageBox.Show(r.Cells["cName"].Value + " [" + r.Cells["cBar"].Value + "]\r\n库存不足,现有库存为 " + stock);
                     return;

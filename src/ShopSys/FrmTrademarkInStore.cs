@@ -119,6 +119,7 @@ namespace ShopSys
                 + " FROM ProProperty where NameStr='" + sqlq1 + "' and  TypeID=1");
             if (dt1.Rows.Count < 1)
             {
+                if (!showMsg) { TrademarkID = 0; return false; }    //仅浏览时不新增品牌
                  dt1 =mySQL.Table("SELECT ID,Nob FROM ProProperty where TypeID=1 order by Nob ");
                 for (int i = 0; i < dt1.Rows.Count; i++)
                 {

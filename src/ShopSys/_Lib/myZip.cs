@@ -174,7 +174,7 @@ namespace ShopSys._Lib
             ArrayList arrayList = (ArrayList)formatter.Deserialize(s);
             foreach (SerializeFileInfo file in arrayList)
             {
-                String FilePath = dirPath + Path.GetFileName(file.FileName);
+                String FilePath = Path.Combine(dirPath, Path.GetFileName(file.FileName));
                 using (FileStream writeTxtStream = new FileStream(FilePath, FileMode.Create,
                     FileAccess.Write))
                 {
