@@ -23,7 +23,7 @@ namespace ShopSys
         /// 单商品求整
         /// </summary>
         string SellPriceGetInt = myConfigXml.Get("SellPriceGetInt", "不取整");
-        double SumMonyeValue = 0;                                       //总计金额
+        double SumMoneyValue = 0;                                       //总计金额
         int OrderID = 0;                                                //随时更新订单编号
         /// <summary>
         /// 会员储值扣费
@@ -73,7 +73,7 @@ namespace ShopSys
         private DataGridViewTextBoxColumn cnCount;
         private DataGridViewTextBoxColumn cnSumMoney;
         private TextBox i_Remark;
-        private Label zxdsfsdfs;
+        private Label RemarkLabel;
         private Label AccMoneyInfo;
         private DataGridViewTextBoxColumn cnSellMan;
         private LinkLabel linkLabel1;
@@ -264,7 +264,7 @@ namespace ShopSys
                     if (MessageBox.Show("确定要清楚订单信息及产品吗？","",MessageBoxButtons.YesNo)==DialogResult.Yes)
                     {
                         //清空产品
-                        ClsOder();
+                        ClsOrder();
                         
                     }
                     break;
@@ -303,7 +303,7 @@ namespace ShopSys
         /// </summary>
         double SumMoney()
         {
-            SumMonyeValue = 0;
+            SumMoneyValue = 0;
             SumPurchasePrice = 0;
             int SumCount = 0;
             //重新计算折扣值
@@ -322,12 +322,12 @@ namespace ShopSys
                 dataGridView1.Rows[i].Cells["cnRebate"].Value = Rebate;
                 dataGridView1.Rows[i].Cells["cnCount"].Value = aCount;
                 dataGridView1.Rows[i].Cells["cnSumMoney"].Value = smv;
-                SumMonyeValue += smv;
+                SumMoneyValue += smv;
                 SumCount += aCount;
                 SumPurchasePrice += Convert.ToDouble(dataGridView1.Rows[i].Cells["cnPurchasePrice"].Value) * aCount;
             }
-            showSumInfo.Text = "数量：" + SumCount + "    总金额：" + SumMonyeValue.ToString("0.00")+"元";
-            return SumMonyeValue;
+            showSumInfo.Text = "数量：" + SumCount + "    总金额：" + SumMoneyValue.ToString("0.00")+"元";
+            return SumMoneyValue;
         }
         /// <summary>
         /// 结算
@@ -524,7 +524,7 @@ namespace ShopSys
                     ,MemberNob ='" + myCheck.isInt(VipNob.Text, 0) + @"'
                     ,MemberName ='" + i_Member.Text.Replace("'", "''") + @"'
                     ,CostVal =" + SumPurchasePrice + @"
-                    ,SumVal =" + SumMonyeValue + @"
+                    ,SumVal =" + SumMoneyValue + @"
                     ,RebateVal =" + BalanceRebateVal + @"
                     ,SumMoney =" + FrmBalanceOK + @"
                     ,OperMan ='" + Program.SysLogin.UserName + @"'
@@ -554,7 +554,7 @@ namespace ShopSys
                     VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text, 0) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
                     + FrmBalanceOK + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',0,"+s+@"
                     ,"+SumPurchasePrice+@"
-                    ,"+SumMonyeValue+@"
+                    ,"+SumMoneyValue+@"
                     ,"+BalanceRebateVal+@")  select @@IDENTITY ";
                 }
                 else
@@ -564,7 +564,7 @@ namespace ShopSys
                     VALUES('" + System.DateTime.Now + @"','" + myCheck.isInt(VipNob.Text, 0) + @"','" + i_Member.Text.Replace("'", "''") + @"',"
                     + FrmBalanceOK + @",'" + Program.SysLogin.UserName + @"'," + StateID + @",'" + i_Remark.Text.Replace("'", "''") + @"',1,'" + System.DateTime.Today + @"'
                     ,"+SumPurchasePrice+@"
-                    ,"+SumMonyeValue+@"
+                    ,"+SumMoneyValue+@"
                     ,"+BalanceRebateVal+@")  select @@IDENTITY ";
                 }
                 OrderID = Convert.ToInt32( mySQL.Table(sql).Rows[0][0]);
@@ -602,8 +602,7 @@ namespace ShopSys
                     _LG.Stock.Oper(r.Cells["cnBar"].Value.ToString(), SellCount, Oin, OrderID, Oin);
                 }
             }
-            string strid = ID;
-            ID = strid.TrimEnd(new char[] { ',' });
+            ID = ID.TrimEnd(new char[] { ',' });
             //删除其他未添加产品
             mySQL.Exec("DELETE FROM OrderPro WHERE OrderID=" + OrderID + " and BarCode not in(" + ID + ")");
 
@@ -611,18 +610,18 @@ namespace ShopSys
             {
                 //添加会员积分记录
                 int MemberVal = myCheck.isInt(VipNob.Text, 0);
-                int sl = mySQL.Exec("UPDATE MemberInfo SET Integral=Integral+(" + SumMonyeValue + @") 
+                int sl = mySQL.Exec("UPDATE MemberInfo SET Integral=Integral+(" + SumMoneyValue + @") 
                     WHERE ID=" + MemberVal);
                 if (sl > 0)  //存储积分记录日志
                 {
-                    _LG.Integral.OperLog(myCheck.isInt(VipNob.Text, 0), "消费", SumMonyeValue);
+                    _LG.Integral.OperLog(myCheck.isInt(VipNob.Text, 0), "消费", SumMoneyValue);
                     if (AccMoneyConsumption)
                     {
-                        ShopSys._LG.AccMoney.Log(2, MemberVal, -SumMonyeValue, 0, "消费订单" + OrderID);         //储值消费
+                        ShopSys._LG.AccMoney.Log(2, MemberVal, -SumMoneyValue, 0, "消费订单" + OrderID);         //储值消费
                     }
                 }
             }
-            ClsOder();
+            ClsOrder();
         }
 
         /// <summary>
@@ -658,7 +657,7 @@ namespace ShopSys
         /// <summary>
         /// 清空订单、金额
         /// </summary>
-        private void ClsOder()
+        private void ClsOrder()
         {
             dataGridView1.Rows.Clear();
             SumMoney();
@@ -943,7 +942,7 @@ namespace ShopSys
                 ErrNob.Text = "";
             }else
             {
-                ErrNob.Text = "F" + SumPurchasePrice + @"A" + mySub.RandomHex(6) + @"E" + (SumMonyeValue - SumPurchasePrice).ToString();
+                ErrNob.Text = "F" + SumPurchasePrice + @"A" + mySub.RandomHex(6) + @"E" + (SumMoneyValue - SumPurchasePrice).ToString();
             }
         }
         #endregion
@@ -1246,7 +1245,7 @@ namespace ShopSys
             this.pictureBox1 = new PictureBox();
             this.SearchM = new PictureBox();
             this.AccMoneyInfo = new Label();
-            this.zxdsfsdfs = new Label();
+            this.RemarkLabel = new Label();
             this.VipLabel = new Label();
             this.i_Member = new TextBoxEx();
             this.AddProBarCode = new InputBarCode();
@@ -1395,7 +1394,7 @@ namespace ShopSys
             this.panel1.Controls.Add(this.SearchM);
             this.panel1.Controls.Add(this.AccMoneyInfo);
             this.panel1.Controls.Add(this.AddProBarCode);
-            this.panel1.Controls.Add(this.zxdsfsdfs);
+            this.panel1.Controls.Add(this.RemarkLabel);
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.s_OrderID);
             this.panel1.Controls.Add(this.VipNob);
@@ -1660,14 +1659,14 @@ namespace ShopSys
             this.AccMoneyInfo.Size = new System.Drawing.Size(0, 12);
             this.AccMoneyInfo.TabIndex = 16;
             // 
-            // zxdsfsdfs
+            // RemarkLabel
             // 
-            this.zxdsfsdfs.AutoSize = true;
-            this.zxdsfsdfs.Location = new System.Drawing.Point(516, 14);
-            this.zxdsfsdfs.Name = "zxdsfsdfs";
-            this.zxdsfsdfs.Size = new System.Drawing.Size(29, 12);
-            this.zxdsfsdfs.TabIndex = 14;
-            this.zxdsfsdfs.Text = "备注";
+            this.RemarkLabel.AutoSize = true;
+            this.RemarkLabel.Location = new System.Drawing.Point(516, 14);
+            this.RemarkLabel.Name = "RemarkLabel";
+            this.RemarkLabel.Size = new System.Drawing.Size(29, 12);
+            this.RemarkLabel.TabIndex = 14;
+            this.RemarkLabel.Text = "备注";
             // 
             // VipLabel
             // 
