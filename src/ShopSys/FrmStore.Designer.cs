@@ -51,9 +51,9 @@ namespace ShopSys
             this.tsmi_ClsStore = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
             this.ShowStore = new System.Windows.Forms.ComboBox();
-            this.btbtLoadNew = new System.Windows.Forms.Button();
+            this.btLoadNew = new System.Windows.Forms.Button();
             this.i_ProClass = new TextBoxEx();
-            this.SearcType = new System.Windows.Forms.ComboBox();
+            this.SearchType = new System.Windows.Forms.ComboBox();
             this.i_Name = new TextBoxEx();
             this.btStoreOper = new System.Windows.Forms.Button();
             this.label4 = new System.Windows.Forms.Label();
@@ -62,7 +62,7 @@ namespace ShopSys
             this.label2 = new System.Windows.Forms.Label();
             this.i_BarCode = new InputBarCode();
             this.label1 = new System.Windows.Forms.Label();
-            this.btLoadDate = new System.Windows.Forms.Button();
+            this.btLoadData = new System.Windows.Forms.Button();
             this.AllCount = new System.Windows.Forms.Label();
             this.outExcel = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -297,9 +297,9 @@ namespace ShopSys
             // 
             this.panel1.Controls.Add(this.outExcel);
             this.panel1.Controls.Add(this.ShowStore);
-            this.panel1.Controls.Add(this.btbtLoadNew);
+            this.panel1.Controls.Add(this.btLoadNew);
             this.panel1.Controls.Add(this.i_ProClass);
-            this.panel1.Controls.Add(this.SearcType);
+            this.panel1.Controls.Add(this.SearchType);
             this.panel1.Controls.Add(this.i_Name);
             this.panel1.Controls.Add(this.btStoreOper);
             this.panel1.Controls.Add(this.label4);
@@ -308,7 +308,7 @@ namespace ShopSys
             this.panel1.Controls.Add(this.label2);
             this.panel1.Controls.Add(this.i_BarCode);
             this.panel1.Controls.Add(this.label1);
-            this.panel1.Controls.Add(this.btLoadDate);
+            this.panel1.Controls.Add(this.btLoadData);
             this.panel1.Controls.Add(this.AllCount);
             this.panel1.Controls.Add(this.dataGridView1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -330,15 +330,15 @@ namespace ShopSys
             this.ShowStore.Size = new System.Drawing.Size(52, 20);
             this.ShowStore.TabIndex = 13;
             // 
-            // btbtLoadNew
+            // btLoadNew
             // 
-            this.btbtLoadNew.Location = new System.Drawing.Point(839, 9);
-            this.btbtLoadNew.Name = "btbtLoadNew";
-            this.btbtLoadNew.Size = new System.Drawing.Size(43, 23);
-            this.btbtLoadNew.TabIndex = 12;
-            this.btbtLoadNew.Text = "重置";
-            this.btbtLoadNew.UseVisualStyleBackColor = true;
-            this.btbtLoadNew.Click += new System.EventHandler(this.btbtLoadNew_Click);
+            this.btLoadNew.Location = new System.Drawing.Point(839, 9);
+            this.btLoadNew.Name = "btLoadNew";
+            this.btLoadNew.Size = new System.Drawing.Size(43, 23);
+            this.btLoadNew.TabIndex = 12;
+            this.btLoadNew.Text = "重置";
+            this.btLoadNew.UseVisualStyleBackColor = true;
+            this.btLoadNew.Click += new System.EventHandler(this.btLoadNew_Click);
             // 
             // i_ProClass
             // 
@@ -348,17 +348,17 @@ namespace ShopSys
             this.i_ProClass.TabIndex = 11;
             this.i_ProClass.Enter += new System.EventHandler(this.i_ProClass_DropDown);
             // 
-            // SearcType
+            // SearchType
             // 
-            this.SearcType.FormattingEnabled = true;
-            this.SearcType.Items.AddRange(new object[] {
+            this.SearchType.FormattingEnabled = true;
+            this.SearchType.Items.AddRange(new object[] {
             "同款",
             "同色",
             "同码"});
-            this.SearcType.Location = new System.Drawing.Point(714, 10);
-            this.SearcType.Name = "SearcType";
-            this.SearcType.Size = new System.Drawing.Size(60, 20);
-            this.SearcType.TabIndex = 10;
+            this.SearchType.Location = new System.Drawing.Point(714, 10);
+            this.SearchType.Name = "SearchType";
+            this.SearchType.Size = new System.Drawing.Size(60, 20);
+            this.SearchType.TabIndex = 10;
             // 
             // i_Name
             // 
@@ -433,15 +433,15 @@ namespace ShopSys
             this.label1.TabIndex = 3;
             this.label1.Text = "条码";
             // 
-            // btLoadDate
+            // btLoadData
             // 
-            this.btLoadDate.Location = new System.Drawing.Point(780, 9);
-            this.btLoadDate.Name = "btLoadDate";
-            this.btLoadDate.Size = new System.Drawing.Size(43, 23);
-            this.btLoadDate.TabIndex = 2;
-            this.btLoadDate.Text = "查找";
-            this.btLoadDate.UseVisualStyleBackColor = true;
-            this.btLoadDate.Click += new System.EventHandler(this.btLoadDate_Click);
+            this.btLoadData.Location = new System.Drawing.Point(780, 9);
+            this.btLoadData.Name = "btLoadData";
+            this.btLoadData.Size = new System.Drawing.Size(43, 23);
+            this.btLoadData.TabIndex = 2;
+            this.btLoadData.Text = "查找";
+            this.btLoadData.UseVisualStyleBackColor = true;
+            this.btLoadData.Click += new System.EventHandler(this.btLoadData_Click);
             // 
             // AllCount
             // 
@@ -483,7 +483,7 @@ namespace ShopSys
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label AllCount;
-        private System.Windows.Forms.Button btLoadDate;
+        private System.Windows.Forms.Button btLoadData;
         private InputBarCode i_BarCode;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;
@@ -501,12 +501,12 @@ namespace ShopSys
         private System.Windows.Forms.ToolStripMenuItem tsmi_InOutProInfo;
         private System.Windows.Forms.ToolStripMenuItem tsmi_ScanCodeInStore;
         private System.Windows.Forms.ToolStripMenuItem tsmi_TrademarkInStore;
-        private System.Windows.Forms.ComboBox SearcType;
+        private System.Windows.Forms.ComboBox SearchType;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private TextBoxEx i_ProClass;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Button btbtLoadNew;
+        private System.Windows.Forms.Button btLoadNew;
         private System.Windows.Forms.ComboBox ShowStore;
         private System.Windows.Forms.DataGridViewTextBoxColumn cBar;
         private System.Windows.Forms.DataGridViewTextBoxColumn cName;

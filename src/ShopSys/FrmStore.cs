@@ -31,9 +31,9 @@ namespace ShopSys
             if (Program.SysLogin.PrivilegeValue != UserPrivilege.Admin)
                 showText = "共计:{0}件";
                 
-            foreach (var d in Data.Rows)
+            foreach (System.Data.DataRow d in Data.Rows)
             {
-                var row = ((System.Data.DataRow)d).ItemArray;
+                var row = d.ItemArray;
                 int c = Convert.ToInt32(row[6]); cnt += c;
                 dataGridView1.Rows.Add(row);
                 m += c * Convert.ToDouble(row[7]);
@@ -65,7 +65,7 @@ namespace ShopSys
 
             }
         }
-        private void btLoadDate_Click(object sender, EventArgs e)
+        private void btLoadData_Click(object sender, EventArgs e)
         {
             LoadData();
         }
@@ -80,7 +80,7 @@ namespace ShopSys
             var Data = mySQL.Table(SQL);
             if (Data.Rows.Count < 1) return;
 
-            var row = ((System.Data.DataRow)Data.Rows[0]).ItemArray;
+            var row = Data.Rows[0].ItemArray;
             for (int r = 0; r < dataGridView1.Rows.Count; r++)
                 if (dataGridView1.Rows[r].Cells["cBar"].Value.ToString() == barCode)
                 {
@@ -228,13 +228,13 @@ namespace ShopSys
             ShopSys._LG.Pro.LoadClass(ref i_ProClass);
         }
 
-        private void btbtLoadNew_Click(object sender, EventArgs e)
+        private void btLoadNew_Click(object sender, EventArgs e)
         {
             i_BarCode.Text = "";
             i_StyleNo.Text = "";
             i_Name.Text = "";
             i_ProClass.Text = "";
-            SearcType.Text = "";
+            SearchType.Text = "";
             LoadData();
         }
 
@@ -327,15 +327,15 @@ namespace ShopSys
                 //商品条码是16位的意味着你要检索其他的.比如说找颜色..或者尺码
                 if (i_BarCode.Text.Length == 16)
                 {
-                    if(SearcType.Text=="同款")
+                    if(SearchType.Text=="同款")
                     {
                         where += " and BarCode like '" + i_BarCode.Text.Substring(0, 12) + "____'";
                     }
-                    else if (SearcType.Text == "同色")
+                    else if (SearchType.Text == "同色")
                     {
                         where += " and BarCode like '" + i_BarCode.Text.Substring(0, 14) + "__'";
                     }
-                    else if (SearcType.Text == "同码")
+                    else if (SearchType.Text == "同码")
                     {
                         where += " and BarCode like '" + i_BarCode.Text.Substring(0, 12) + "__" + i_BarCode.Text.Substring(14,2) + "'";
                     }
@@ -394,8 +394,8 @@ namespace ShopSys
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Excel 文件 | *.xls";
             saveFileDialog.DefaultExt = "xls";
-            DialogResult resule = saveFileDialog.ShowDialog();
-            if (resule != DialogResult.OK) return;
+            DialogResult result = saveFileDialog.ShowDialog();
+            if (result != DialogResult.OK) return;
             if (string.IsNullOrEmpty(saveFileDialog.FileName)) return;
             FileInfo saveFileExl = new FileInfo(saveFileDialog.FileName);
 

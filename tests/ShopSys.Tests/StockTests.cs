@@ -58,12 +58,12 @@ namespace ShopSys.Tests
             Assert.Equal(new[] { "1001", "1003" }, Bars);
             Assert.Equal("共计:4件    金额: 198元", Ui.Find<Label>(store, "AllCount").Text);
             Ui.Find<ComboBox>(store, "ShowStore").Text = "正数";
-            Ui.Click(store, "btLoadDate");
+            Ui.Click(store, "btLoadData");
             Assert.Equal(new[] { "1001" }, Bars);
             Ui.Find<ComboBox>(store, "ShowStore").Text = "全部";
             Ui.Type(store, "i_StyleNo", "K1");
             Ui.Type(store, "i_Name", "裤");
-            Ui.Click(store, "btLoadDate");
+            Ui.Click(store, "btLoadData");
             Assert.Equal(new[] { "1002" }, Bars);
         }
 
@@ -81,8 +81,8 @@ namespace ShopSys.Tests
                 new { type = "同码", bars = "1001000000880101,1001000000880201" },
                 new { type = "", bars = "1001000000880101" } })
             {
-                Ui.Find<ComboBox>(store, "SearcType").Text = c.type;
-                Ui.Click(store, "btLoadDate");
+                Ui.Find<ComboBox>(store, "SearchType").Text = c.type;
+                Ui.Click(store, "btLoadData");
                 Assert.Equal(c.bars, string.Join(",", Bars));
             }
         }
@@ -236,7 +236,7 @@ namespace ShopSys.Tests
             Assert.Equal(0, Stock("1001"));
             Assert.Equal(-5, Convert.ToInt32(Db.Scalar("SELECT OperCount FROM StoreLog WHERE OperName='清除'")));
             Db.Pro("1004", "帽子", 30, 2);
-            Ui.Click(store, "btLoadDate");
+            Ui.Click(store, "btLoadData");
             Ui.Run(() => Menu("tsmi_ClsAllStore"), f =>
             {
                 if (!Ui.Text(f).Contains("再考虑")) return false;
