@@ -48,7 +48,7 @@ namespace ShopSys
             this.label15 = new System.Windows.Forms.Label();
             this.label16 = new System.Windows.Forms.Label();
             this.RebateVal = new System.Windows.Forms.TextBox();
-            this.ss = new System.Windows.Forms.Label();
+            this.RebateLabel = new System.Windows.Forms.Label();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -338,14 +338,14 @@ namespace ShopSys
             this.RebateVal.TabIndex = 23;
             this.RebateVal.Leave += new System.EventHandler(this.RebateVal_Leave);
             // 
-            // ss
+            // RebateLabel
             // 
-            this.ss.AutoSize = true;
-            this.ss.Location = new System.Drawing.Point(379, 39);
-            this.ss.Name = "ss";
-            this.ss.Size = new System.Drawing.Size(53, 12);
-            this.ss.TabIndex = 22;
-            this.ss.Text = "销售折扣";
+            this.RebateLabel.AutoSize = true;
+            this.RebateLabel.Location = new System.Drawing.Point(379, 39);
+            this.RebateLabel.Name = "RebateLabel";
+            this.RebateLabel.Size = new System.Drawing.Size(53, 12);
+            this.RebateLabel.TabIndex = 22;
+            this.RebateLabel.Text = "销售折扣";
             // 
             // dataGridView1
             // 
@@ -366,7 +366,7 @@ namespace ShopSys
             this.panel1.Controls.Add(this.panel2);
             this.panel1.Controls.Add(this.RebateVal);
             this.panel1.Controls.Add(this.dataGridView1);
-            this.panel1.Controls.Add(this.ss);
+            this.panel1.Controls.Add(this.RebateLabel);
             this.panel1.Controls.Add(this.label9);
             this.panel1.Controls.Add(this.i_ProClass);
             this.panel1.Controls.Add(this.label16);
@@ -524,7 +524,7 @@ namespace ShopSys
         private TextBoxEx i_ProClass;
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.TextBox RebateVal;
-        private System.Windows.Forms.Label ss;
+        private System.Windows.Forms.Label RebateLabel;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;

@@ -286,7 +286,7 @@ namespace ShopSys
                 mySQL.Exec(sqlI);
             }
             ShopSys._LG.Stock.Oper(barCode, xCount, "入库", 0, "");
-            if (IsPrt.Checked && Convert.ToInt32(xCount) > 0)
+            if (IsPrt.Checked && xCount > 0)
             {
                 ShopSys._LG.Print.PrintLabel(barCode, iName.Text, iStyleNo.Text, iSellingPrice.Text, xCount);
             }
