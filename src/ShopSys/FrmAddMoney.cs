@@ -52,79 +52,79 @@ namespace ShopSys
             this.button1 = new Button();
             base.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(0x1c, 0x13);
+            this.label1.Location = new System.Drawing.Point(28, 19);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(0x29, 12);
+            this.label1.Size = new System.Drawing.Size(41, 12);
             this.label1.TabIndex = 0;
             this.label1.Text = "会员ID";
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(0x10, 0x30);
+            this.label2.Location = new System.Drawing.Point(16, 48);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(0x35, 12);
+            this.label2.Size = new System.Drawing.Size(53, 12);
             this.label2.TabIndex = 0;
             this.label2.Text = "会员名称";
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(0x10, 0x4d);
+            this.label3.Location = new System.Drawing.Point(16, 77);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(0x35, 12);
+            this.label3.Size = new System.Drawing.Size(53, 12);
             this.label3.TabIndex = 0;
             this.label3.Text = "账户储值";
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(0x10, 0x6a);
+            this.label4.Location = new System.Drawing.Point(16, 106);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(0x35, 12);
+            this.label4.Size = new System.Drawing.Size(53, 12);
             this.label4.TabIndex = 0;
             this.label4.Text = "实收金额";
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(0x10, 0x87);
+            this.label5.Location = new System.Drawing.Point(16, 135);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(0x35, 12);
+            this.label5.Size = new System.Drawing.Size(53, 12);
             this.label5.TabIndex = 0;
             this.label5.Text = "充入金额";
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(40, 0xa4);
+            this.label6.Location = new System.Drawing.Point(40, 164);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(0x1d, 12);
+            this.label6.Size = new System.Drawing.Size(29, 12);
             this.label6.TabIndex = 0;
             this.label6.Text = "备注";
-            this.i_ID.Location = new System.Drawing.Point(0x4b, 0x10);
+            this.i_ID.Location = new System.Drawing.Point(75, 16);
             this.i_ID.Name = "i_ID";
             this.i_ID.ReadOnly = true;
-            this.i_ID.Size = new System.Drawing.Size(0x99, 0x15);
+            this.i_ID.Size = new System.Drawing.Size(153, 21);
             this.i_ID.TabIndex = 100;
-            this.i_UserName.Location = new System.Drawing.Point(0x4b, 0x2d);
+            this.i_UserName.Location = new System.Drawing.Point(75, 45);
             this.i_UserName.Name = "i_UserName";
             this.i_UserName.ReadOnly = true;
-            this.i_UserName.Size = new System.Drawing.Size(0x99, 0x15);
-            this.i_UserName.TabIndex = 0x66;
-            this.i_AccMoney.Location = new System.Drawing.Point(0x4b, 0x4a);
+            this.i_UserName.Size = new System.Drawing.Size(153, 21);
+            this.i_UserName.TabIndex = 102;
+            this.i_AccMoney.Location = new System.Drawing.Point(75, 74);
             this.i_AccMoney.Name = "i_AccMoney";
             this.i_AccMoney.ReadOnly = true;
-            this.i_AccMoney.Size = new System.Drawing.Size(0x99, 0x15);
-            this.i_AccMoney.TabIndex = 0x67;
-            this.i_PayMoney.Location = new System.Drawing.Point(0x4b, 0x67);
+            this.i_AccMoney.Size = new System.Drawing.Size(153, 21);
+            this.i_AccMoney.TabIndex = 103;
+            this.i_PayMoney.Location = new System.Drawing.Point(75, 103);
             this.i_PayMoney.Name = "i_PayMoney";
-            this.i_PayMoney.Size = new System.Drawing.Size(0x99, 0x15);
+            this.i_PayMoney.Size = new System.Drawing.Size(153, 21);
             this.i_PayMoney.TabIndex = 0;
-            this.i_InMoney.Location = new System.Drawing.Point(0x4b, 0x84);
+            this.i_InMoney.Location = new System.Drawing.Point(75, 132);
             this.i_InMoney.Name = "i_InMoney";
-            this.i_InMoney.Size = new System.Drawing.Size(0x99, 0x15);
+            this.i_InMoney.Size = new System.Drawing.Size(153, 21);
             this.i_InMoney.TabIndex = 2;
             this.i_InMoney.Enter += new EventHandler(this.i_InMoney_Enter);
-            this.i_Remark.Location = new System.Drawing.Point(0x4b, 0xa1);
+            this.i_Remark.Location = new System.Drawing.Point(75, 161);
             this.i_Remark.Name = "i_Remark";
-            this.i_Remark.Size = new System.Drawing.Size(0x99, 0x15);
+            this.i_Remark.Size = new System.Drawing.Size(153, 21);
             this.i_Remark.TabIndex = 3;
-            this.button1.Location = new System.Drawing.Point(0x4b, 200);
+            this.button1.Location = new System.Drawing.Point(75, 200);
             this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.button1.Size = new System.Drawing.Size(75, 23);
             this.button1.TabIndex = 4;
             this.button1.Text = "确定充值";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new EventHandler(this.button1_Click);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(0x114, 0x108);
+            base.ClientSize = new System.Drawing.Size(276, 264);
             base.Controls.Add(this.button1);
             base.Controls.Add(this.i_Remark);
             base.Controls.Add(this.i_InMoney);
@@ -157,15 +157,15 @@ namespace ShopSys
 
         private void button1_Click(object sender, EventArgs e)
         {
-            double val = myCheck.isMoney(this.i_PayMoney.Text, 0.0);
-            double num2 = myCheck.isMoney(this.i_InMoney.Text, 0.0);
-            if (num2 == 0.0)
+            double payMoney = myCheck.isMoney(this.i_PayMoney.Text, 0.0);
+            double inMoney = myCheck.isMoney(this.i_InMoney.Text, 0.0);
+            if (inMoney == 0.0)
             {
                 MessageBox.Show("请输入充入金额");
             }
             else if (MessageBox.Show("确定要充入吗？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                AccMoney.Log(1, this.UID, num2, val, this.i_Remark.Text);
+                AccMoney.Log(1, this.UID, inMoney, payMoney, this.i_Remark.Text);
                 base.Close();
             }
         }
