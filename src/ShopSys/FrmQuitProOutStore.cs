@@ -109,9 +109,7 @@ namespace ShopSys
                     return i+1;
             }
 
-            object[] add = new object[7];
-            add[0] = supplier;
-            dataGridView1.Rows.Add(add[0]);
+            dataGridView1.Rows.Add(supplier);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].DefaultCellStyle.BackColor = Color.Orange;
 
             return dataGridView1.Rows.Count;
@@ -189,20 +187,20 @@ namespace ShopSys
         {
             _LG.Print58 p58 = new _LG.Print58();
             int cont=0;
-            int cName = 0;
+            int nameCount = 0;
             double sumMoney = 0;
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 if (dataGridView1.Rows[i].Cells["cBar"].Value == null)
                 {
-                    if (cName > 0)
+                    if (nameCount > 0)
                     {
                         //如果是第一个名称不打印合计
                         
                         p58.AddString(string.Format("合计：{0}件 金额 {1}元 ",
                              cont,sumMoney), 8, p58.Left, 2);
                         cont = 0;
-                        cName = 0;
+                        nameCount = 0;
                         sumMoney = 0;
                     }
                     p58.AddString("日期：" + DateTime.Now.ToString(), 8, p58.Left, 1);
@@ -214,7 +212,7 @@ namespace ShopSys
                     continue;
                 }
                 cont += myCheck.isInt(dataGridView1.Rows[i].Cells["cCount"].Value.ToString(), 1);
-                cName++;
+                nameCount++;
                 sumMoney += myCheck.isMoney(dataGridView1.Rows[i].Cells["cSum"].Value, 0);
                 p58.AddString(dataGridView1.Rows[i].Cells["cName"].Value.ToString()+ "_" + dataGridView1.Rows[i].Cells["cStyle"].Value.ToString(),
                      8, p58.Left, 2);
@@ -224,13 +222,13 @@ namespace ShopSys
                     dataGridView1.Rows[i].Cells["cSum"].Value.ToString()                    
                 }, new float[] { 100, 50, 50 }, 8, 1);
             }
-            if (cName > 0)
+            if (nameCount > 0)
             {
                 //如果是第一个名称不打印合计
                 p58.AddString(string.Format("合计：{0}件 金额 {1}元 ",
                              cont, sumMoney), 8, p58.Left, 30);
                 cont = 0;
-                cName = 0;
+                nameCount = 0;
                 sumMoney = 0;
             }
             p58.Print("出库单");
