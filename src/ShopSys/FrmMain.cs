@@ -71,7 +71,7 @@ namespace ShopSys
             switch (id.ToString())
             {
                 case "100":
-                    ShowFrom();
+                    ShowForm();
                     break;
             }
         }
@@ -82,7 +82,7 @@ namespace ShopSys
             switch (keyData)
             {              
                 case System.Windows.Forms.Keys.Escape:
-                    ShowFrom();
+                    ShowForm();
                     break;
             }
             return base.ProcessCmdKey(ref msg, keyData);
@@ -135,7 +135,7 @@ namespace ShopSys
         #endregion
 
         //判断子窗口是否打开
-        bool FindFrmColPanelFrom(string name)
+        bool FindFrmColPanelForm(string name)
         {
             Control[] c = FrmColPanel.Controls.Find(name, false);
             if (c.Length > 0)
@@ -162,7 +162,7 @@ namespace ShopSys
         }
 
         //显示主窗口
-        private void ShowFrom()
+        private void ShowForm()
         {
             this.Show();
             WindowState = FormWindowState.Maximized;
@@ -171,9 +171,9 @@ namespace ShopSys
             bOrder_Click(null, null);
         }
 
-        public void SetShowOperMan(string start)
+        public void SetShowOperMan(string state)
         {
-            if (start == "当班")
+            if (state == "当班")
                 s_Oper.Text = string.Format("操作人：{0}   状态：{1}", Program.SysLogin.UserName, "当班 （交班按F6）");
             else
                 s_Oper.Text = string.Format("操作人：{0}   状态：{1}", Program.SysLogin.UserName, "已交班 （接班按F5）");
@@ -182,26 +182,26 @@ namespace ShopSys
         #region Click
         private void bOrder_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmOrder"))
+            if (FindFrmColPanelForm("FrmOrder"))
                 return;
 
-            FrmOrder ChildFrom = new FrmOrder();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);//在容器里添加子窗体
+            FrmOrder ChildForm = new FrmOrder();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);//在容器里添加子窗体
 
-            ChildFrom.Name = "FrmOrder";
-            ChildFrom.Show();
-            ChildFrom.GetInputFocus();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            ChildForm.Name = "FrmOrder";
+            ChildForm.Show();
+            ChildForm.GetInputFocus();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
 
             if (Program.SysLogin.PrivilegeValue == UserPrivilege.Staff)
             {
-                if (ChildFrom.CheckSuccession(true))
+                if (ChildForm.CheckSuccession(true))
                     SetShowOperMan("当班");
                 else
                     SetShowOperMan("离班");
@@ -210,36 +210,36 @@ namespace ShopSys
 
         private void bSell_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmSell"))
+            if (FindFrmColPanelForm("FrmSell"))
                 return;
 
-            FrmSell ChildFrom = new FrmSell();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);//在容器里添加子窗体
-            ChildFrom.Name = "FrmSell";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmSell ChildForm = new FrmSell();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);//在容器里添加子窗体
+            ChildForm.Name = "FrmSell";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
 
         private void bStore_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmStore"))
+            if (FindFrmColPanelForm("FrmStore"))
                 return;
 
-            FrmStore ChildFrom = new FrmStore();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);
-            ChildFrom.Name = "FrmStore";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmStore ChildForm = new FrmStore();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);
+            ChildForm.Name = "FrmStore";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
@@ -262,18 +262,18 @@ namespace ShopSys
         }
         private void bMember_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmMember"))
+            if (FindFrmColPanelForm("FrmMember"))
                 return;
 
-            FrmMember ChildFrom = new FrmMember();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);
-            ChildFrom.Name = "FrmMember";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmMember ChildForm = new FrmMember();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);
+            ChildForm.Name = "FrmMember";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
@@ -359,54 +359,54 @@ namespace ShopSys
 
         private void btSell_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmSell"))
+            if (FindFrmColPanelForm("FrmSell"))
                 return;
 
-            FrmSell ChildFrom = new FrmSell();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);//在容器里添加子窗体
-            ChildFrom.Name = "FrmSell";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmSell ChildForm = new FrmSell();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);//在容器里添加子窗体
+            ChildForm.Name = "FrmSell";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
 
         private void btStore_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmStore"))
+            if (FindFrmColPanelForm("FrmStore"))
                 return;
 
-            FrmStore ChildFrom = new FrmStore();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);
-            ChildFrom.Name = "FrmStore";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmStore ChildForm = new FrmStore();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);
+            ChildForm.Name = "FrmStore";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
 
         private void btMember_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmMember"))
+            if (FindFrmColPanelForm("FrmMember"))
                 return;
 
-            FrmMember ChildFrom = new FrmMember();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);
-            ChildFrom.Name = "FrmMember";
-            ChildFrom.Show();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            FrmMember ChildForm = new FrmMember();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);
+            ChildForm.Name = "FrmMember";
+            ChildForm.Show();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
         }
@@ -430,26 +430,26 @@ namespace ShopSys
 
         private void btOrder_Click(object sender, EventArgs e)
         {
-            if (FindFrmColPanelFrom("FrmOrder"))
+            if (FindFrmColPanelForm("FrmOrder"))
                 return;
 
-            FrmOrder ChildFrom = new FrmOrder();
-            ChildFrom.TopLevel = false;
-            FrmColPanel.Controls.Add(ChildFrom);//在容器里添加子窗体
+            FrmOrder ChildForm = new FrmOrder();
+            ChildForm.TopLevel = false;
+            FrmColPanel.Controls.Add(ChildForm);//在容器里添加子窗体
 
-            ChildFrom.Name = "FrmOrder";
-            ChildFrom.Show();
-            ChildFrom.GetInputFocus();
-            ChildFrom.BringToFront();
-            ChildFrom.FormBorderStyle = FormBorderStyle.None;
+            ChildForm.Name = "FrmOrder";
+            ChildForm.Show();
+            ChildForm.GetInputFocus();
+            ChildForm.BringToFront();
+            ChildForm.FormBorderStyle = FormBorderStyle.None;
 
-            this.Text = ChildFrom.Text + " -- " + Program.SysLogin.ShopName;
+            this.Text = ChildForm.Text + " -- " + Program.SysLogin.ShopName;
 
             paneLMain_SizeChanged(null, null);
 
             if (Program.SysLogin.PrivilegeValue == UserPrivilege.Staff)
             {
-                if (ChildFrom.CheckSuccession(true))
+                if (ChildForm.CheckSuccession(true))
                     SetShowOperMan("当班");
                 else
                     SetShowOperMan("离班");
