@@ -200,10 +200,10 @@ namespace ShopSys._LG
                     [MemberAddMoney] [money] NULL,
                     [BoxActualMoney] [money] NULL,
                     [ErrMoney] [money] NULL,");
-              Thread T1 = new Thread(SetDafalutVal);
+              Thread T1 = new Thread(SetDefaultVal);
               T1.Start();
         }
-        private static void SetDafalutVal()
+        private static void SetDefaultVal()
         {
             mySQL.Exec("UPDATE MemberInfo SET AccMoney=0 WHERE AccMoney is null");
             mySQL.Exec("UPDATE ProList SET [NameStrPY] = dbo.myGetPy(NameStr)   WHERE NameStrPY is null");
