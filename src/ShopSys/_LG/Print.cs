@@ -10,7 +10,7 @@ namespace ShopSys._LG
 
         static Print()
         {
-            dllPath = mySub.Root(new string[] { "TSCLib.dll" });
+            dllPath = mySub.Root("TSCLib.dll");
         }
 
         public static void PrintLabel(string barCode, string name, string StyleNob, string price, int count)
@@ -19,7 +19,7 @@ namespace ShopSys._LG
             {
                 if (count > 0)
                 {
-                    if (!(StyleNob == "0") && !string.IsNullOrEmpty(StyleNob.Trim()))
+                    if (StyleNob != "0" && !string.IsNullOrEmpty(StyleNob.Trim()))
                     {
                         name = name + "_" + StyleNob.Trim();
                     }
