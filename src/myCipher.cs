@@ -112,28 +112,28 @@ public class myCipher
 			byte[] byteKey = System.Text.Encoding.UTF8.GetBytes(KEY8.Substring(0, 8));
 			//暗号化する
 			//入力ファイルの作成
-			fsEncrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
+			fsDecrypted = new FileStream(inFilePath, FileMode.Open, FileAccess.Read);
 			//読み込むファイルを開く
 			//出力ファイルの作成
-			fsDecrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+			fsEncrypted = new FileStream(outFilePath, FileMode.OpenOrCreate, FileAccess.Write);
 			//暗号化したデータを書き込むファイルを開く
-			fsDecrypted.SetLength(0L);
+			fsEncrypted.SetLength(0L);
 			//ファイルサイズを0にする
 			//読み込むデータサイズ
 			byte[] bufByte = new byte[100];
 			long sizeCurrent = 0;
-			long fileSize = fsEncrypted.Length;
+			long fileSize = fsDecrypted.Length;
 		
 			//DESのインスタンスを作成
 			DES des = new DESCryptoServiceProvider();
 			//暗号化ストリーム
-			CryptoStream cs = new CryptoStream(fsDecrypted, des.CreateEncryptor(byteKey, IV), CryptoStreamMode.Write);
+			CryptoStream cs = new CryptoStream(fsEncrypted, des.CreateEncryptor(byteKey, IV), CryptoStreamMode.Write);
 			int readSize;
 			//暗号化できていなかったとき用に、ストリームを閉じずに
 			//後から暗号化ストリームを閉じるようにする
 			while (sizeCurrent < fileSize) {
 				//ファイルからデータを少し読み込む。読み込んだサイズがreadSizeに返される
-				readSize = fsEncrypted.Read(bufByte, 0, 100);
+				readSize = fsDecrypted.Read(bufByte, 0, 100);
 				//ファイルから読み込んだデータを暗号化して、書き込む
 				cs.Write(bufByte, 0, readSize);
 				sizeCurrent += readSize;
@@ -141,14 +141,14 @@ public class myCipher
 			//Cryptographic Stream を閉じる
 			cs.Close();
 		
-			fsDecrypted.Close();
-			//出力するファイルを閉じる
 			fsEncrypted.Close();
+			//出力するファイルを閉じる
+			fsDecrypted.Close();
 			//入力するファイルを閉じる
 			return true;
 		} catch (Exception ex) {
-			if (fsDecrypted != null) fsDecrypted.Close();
 			if (fsEncrypted != null) fsEncrypted.Close();
+			if (fsDecrypted != null) fsDecrypted.Close();
 			return false;
 		}
 	}
