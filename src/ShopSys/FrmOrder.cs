@@ -458,7 +458,7 @@ namespace ShopSys
         /// <summary>
         /// 获取扫描到的产品条码
         /// </summary>
-        private void inputBarCode2_InputEnter(object sender, string value)
+        private void AddProBarCode_InputEnter(object sender, string value)
         {
             AddPro(value);
             DropDownPro.Visible = false;
@@ -1102,7 +1102,7 @@ namespace ShopSys
         }
 
         //挂欠款
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void NotFee_CheckedChanged(object sender, EventArgs e)
         {
             ShowFeeTime.Visible = NotFee.Checked;
             if (!NotFee.Checked) { SetFeeDate.Checked = false; }
@@ -1579,7 +1579,7 @@ namespace ShopSys
             this.NotFee.TabIndex = 11;
             this.NotFee.Text = "欠款";
             this.NotFee.UseVisualStyleBackColor = true;
-            this.NotFee.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.NotFee.CheckedChanged += new System.EventHandler(this.NotFee_CheckedChanged);
             // 
             // IsPrtOrder
             // 
@@ -1692,7 +1692,7 @@ namespace ShopSys
             this.AddProBarCode.Name = "AddProBarCode";
             this.AddProBarCode.Size = new System.Drawing.Size(176, 21);
             this.AddProBarCode.TabIndex = 0;
-            this.AddProBarCode.InputEnter += new InputBarCode.Input_Enter(this.inputBarCode2_InputEnter);
+            this.AddProBarCode.InputEnter += new InputBarCode.Input_Enter(this.AddProBarCode_InputEnter);
             this.AddProBarCode.Click += new System.EventHandler(this.AddProBarCode_Click);
             this.AddProBarCode.KeyDown += new KeyEventHandler(this.AddProBarCode_KeyDown);
             this.AddProBarCode.KeyUp += new KeyEventHandler(this.AddProBarCode_KeyUp);

@@ -27,8 +27,8 @@ namespace ShopSys.Tests
             {
                 order.VipNob.Text = "8";
                 Ui.Call(order, "VipNob_InputEnter", null, "8");
-                Ui.Call(order, "inputBarCode2_InputEnter", null, "1001");
-                Ui.Call(order, "inputBarCode2_InputEnter", null, "1001");
+                Ui.Call(order, "AddProBarCode_InputEnter", null, "1001");
+                Ui.Call(order, "AddProBarCode_InputEnter", null, "1001");
                 string[] pdf = Pdf.Printed(() => Ui.Run(() => Ui.Key(order, Keys.F12), f =>
                 {
                     if (!(f is FrmBalance)) return false;

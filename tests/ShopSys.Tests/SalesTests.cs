@@ -28,7 +28,7 @@ namespace ShopSys.Tests
 
         DataGridView Lines { get { return Ui.Find<DataGridView>(order, "dataGridView1"); } }
 
-        void Scan(string bar) { Ui.Run(() => Ui.Call(order, "inputBarCode2_InputEnter", null, bar)); }
+        void Scan(string bar) { Ui.Run(() => Ui.Call(order, "AddProBarCode_InputEnter", null, bar)); }
 
         /// <summary>F12 and the settle dialog confirmed, with an optional whole-order discount.</summary>
         void Settle(string rebate = "100", Func<Form, bool> more = null)
