@@ -222,14 +222,14 @@ namespace ShopSys._LG
             return Convert.ToInt32(mySQL.Table("select count(1) from syscolumns where name='" + fieldName.Trim('[').Trim(']') + "' and id=object_id('" + tableName + "') ").Rows[0][0])>0;
         }
         //如果表不存在的时候创建表
-        private static void CheckTable(string tableName, string fiel)//主要传值字段
+        private static void CheckTable(string tableName, string fields)//主要传值字段
         {
             string sql = "";
             //判断该表是否存在
             if (!TableExist(tableName))//不存在
             {
                 sql = "CREATE TABLE  [" + tableName + "](";
-                sql += fiel;
+                sql += fields;
                 sql += " CONSTRAINT [PK_" + tableName + @"] PRIMARY KEY CLUSTERED 
                     (
                     [ID] ASC
@@ -238,7 +238,7 @@ namespace ShopSys._LG
             }
             else
             {
-                string[] ColList = fiel.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] ColList = fields.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string Col in ColList)
                 {
