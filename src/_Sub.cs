@@ -37,8 +37,7 @@ public class mySub
     public static int RandomNum(int minNum, int MaxNum)
     {
         System.Random ro = new System.Random();
-        int ri = ro.Next(minNum, MaxNum);
-        return ri;
+        return ro.Next(minNum, MaxNum);
     }
 
     /// <summary>
